@@ -177,6 +177,14 @@ namespace Telvenor.CeData
         }
 
         /// <summary>
+        /// Bir sonraki komuta uygulanacak parametre ve procedure kuyruğu.
+        /// </summary>
+        public CeVeriTabanıProcedureValues Procedure
+        {
+            get { return Pro; }
+        }
+
+        /// <summary>
         /// Setting this property does not change sqlConn. It only feeds DbKontrol, DbOnar, DsUpdate
         /// and DbKaldir, which build their own objects from it.
         /// </summary>
@@ -684,7 +692,7 @@ namespace Telvenor.CeData
                 sqlComm.CommandType = CommandType.Text;
                 // The query text is fixed, but queued Pro parameters are still applied and cleared
                 // here.
-                sqlComm.CommandText = "Select name from sysobjects where (type = 'X') order by name"; //Gelen commandı yükle
+                sqlComm.CommandText = "Select TABLE_NAME as name from INFORMATION_SCHEMA.TABLES order by name"; //Gelen commandı yükle
                 if (Pro.ParametrelerAdet > 0) sqlComm = this.Pro.ParametreCommand(sqlComm);
                 SqlCeDataReader _sqlRead = sqlComm.ExecuteReader(); //Çalıştır
                 if (Pro.İşlemdenSonraTemizle) Pro.ClassTemizle();
@@ -720,7 +728,7 @@ namespace Telvenor.CeData
 
                 sqlComm = sqlConn.CreateCommand(); //Yeni Command oluştur
                 sqlComm.CommandType = CommandType.Text;
-                sqlComm.CommandText = "select name from sysobjects where  (type = 'X') and name = @TableName" +
+                sqlComm.CommandText = "select TABLE_NAME as name from INFORMATION_SCHEMA.TABLES where TABLE_NAME = @TableName" +
                     " order by name"; //Gelen commandı yükle
                 if (Pro.ParametrelerAdet > 0) sqlComm = this.Pro.ParametreCommand(sqlComm);
                 // This parameter is added after any Pro parameters. A null name is sent as DBNull,
@@ -763,7 +771,7 @@ namespace Telvenor.CeData
 
                 sqlComm = sqlConn.CreateCommand(); //Yeni Command oluştur
                 sqlComm.CommandType = CommandType.Text;
-                String Command = "select name from syscolumns where name = @TableName and xtype = @ColumnName order by name";
+                String Command = "select COLUMN_NAME as name from INFORMATION_SCHEMA.COLUMNS where TABLE_NAME = @TableName and COLUMN_NAME = @ColumnName order by name";
                 sqlComm.CommandText = Command;
                 if (Pro.ParametrelerAdet > 0) sqlComm = this.Pro.ParametreCommand(sqlComm);
                 sqlComm.Parameters.AddWithValue("@TableName", (object)TableName ?? DBNull.Value);
@@ -805,7 +813,7 @@ namespace Telvenor.CeData
 
                 sqlComm = sqlConn.CreateCommand(); //Yeni Command oluştur
                 sqlComm.CommandType = CommandType.Text;
-                String Command = "select name from syscolumns where name = @TableName and xtype = @ColumnName and xtype = @DataTip order by name";
+                String Command = "select COLUMN_NAME as name from INFORMATION_SCHEMA.COLUMNS where TABLE_NAME = @TableName and COLUMN_NAME = @ColumnName and DATA_TYPE = @DataTip order by name";
                 sqlComm.CommandText = Command;
                 if (Pro.ParametrelerAdet > 0) sqlComm = this.Pro.ParametreCommand(sqlComm);
                 sqlComm.Parameters.AddWithValue("@TableName", (object)TableName ?? DBNull.Value);
@@ -846,7 +854,7 @@ namespace Telvenor.CeData
 
                 sqlComm = sqlConn.CreateCommand(); //Yeni Command oluştur
                 sqlComm.CommandType = CommandType.Text;
-                String Command = "select name from syscolumns where name = @TableName order by name";
+                String Command = "select COLUMN_NAME as name from INFORMATION_SCHEMA.COLUMNS where TABLE_NAME = @TableName order by name";
                 sqlComm.CommandText = Command;
                 if (Pro.ParametrelerAdet > 0) sqlComm = this.Pro.ParametreCommand(sqlComm);
                 sqlComm.Parameters.AddWithValue("@TableName", (object)TableName ?? DBNull.Value);
@@ -1301,9 +1309,9 @@ namespace Telvenor.CeData
         /// </summary>
         public void DbKaldir()
         {
-            // File.Delete raises no error when nothing exists at the path, and it throws while the
-            // file is in use, so close the connection first.
-            System.IO.File.Delete(this.ConnectionString);
+            // Deletes the file that ConnectionString names; File.Delete raises no error when nothing
+            // exists at that path.
+            System.IO.File.Delete(new SqlCeConnection(this.ConnectionString).DataSource);
         }
 
         /// <summary>

@@ -65,8 +65,8 @@ namespace Telvenor.CeOrtak
             //Detect if we are running on Windows CE
             try
             {
-                // The platform name must match exactly, including case.
-                Sonuc = (platformHelper.GetPlatformType() == "Pocket PC");
+                // The platform name must match exactly, including case, as the platform reports it.
+                Sonuc = (platformHelper.GetPlatformType() == "PocketPC");
             }
             catch (Exception ex)
             {
@@ -1138,7 +1138,7 @@ namespace Telvenor.CeOrtak
             int Sayi2;
             string Sonuc;
             double DecimalValue = Math.Round(Value, VirgulHanesi);
-            string DecimalStr = Math.Round(Value, VirgulHanesi).ToString();
+            string DecimalStr = Math.Abs(Math.Round(Value, VirgulHanesi)).ToString();
             double MantisaVal;
 
             if (DecimalValue < 0)
@@ -1163,9 +1163,10 @@ namespace Telvenor.CeOrtak
             }
 
             MantisaVal = Math.Round(DecimalValue - Sayi1, VirgulHanesi);
-            // The fraction is scaled rather than read from the text, so 12.5 with two digits gives
-            // 50, not 5. With "TL" and "Kr" the result is "OnIki TL Elli Kr".
-            Sayi2 = (int)(MantisaVal * Math.Pow(10, VirgulHanesi));
+            // The fraction is scaled rather than read from the text, and rounded, so 12.5 with two
+            // digits gives 50, not 5, and 12.29 gives 29. With "TL" and "Kr" the result is "OnIki TL
+            // Elli Kr".
+            Sayi2 = (int)Math.Round(MantisaVal * Math.Pow(10, VirgulHanesi));
 
             Sonuc = Sonuc + YCevir(Sayi1) + " " + TamHaneBirim;
 
@@ -1181,7 +1182,7 @@ namespace Telvenor.CeOrtak
             string[] xx = new string[25];
             string[] BirElliDokuz = { "", "Bir", "Iki", "Uc", "Dort", "Bes", "Alti", "Yedi", "Sekiz", "Dokuz" };
             string[] BinYirmiBes = { "", "On", "Yirmi", "Otuz", "Kirk", "Elli", "Altmis", "Yetmis", "Seksen", "Doksan" };
-            string[] Dogru = { "", "Yüz", "Bin", "Milyon", "Milyar", "" };
+            string[] Dogru = { "", "Bin", "Yüz", "Milyon", "Milyar", "" };
 
             string Str = "";
             string Sonuc = "";
@@ -1213,7 +1214,7 @@ namespace Telvenor.CeOrtak
                 {
                     case 1:
                         Str = BirElliDokuz[ct] + Dogru[z / 3];
-                        if ((c == 4) && (Str == "Bir " + Dogru[1]))
+                        if ((c == 4) && (Str == "Bir" + Dogru[1]))
                             Str = Dogru[1];
 
                         break;
@@ -1258,11 +1259,11 @@ namespace Telvenor.CeOrtak
             {
                 if (Cevrilecek != "")
                 {
-                    // Each line break character becomes one space, so "a\r\nb" gives "a  b" with
-                    // two spaces. Trim only removes spaces at the ends.
+                    // Each line break becomes one space, "\r\n" first, so "a\r\nb" gives "a b". Trim
+                    // only removes spaces at the ends.
+                    Cevrilecek = Cevrilecek.Replace("\r\n", " ");
                     Cevrilecek = Cevrilecek.Replace("\n", " ");
                     Cevrilecek = Cevrilecek.Replace("\r", " ");
-                    Cevrilecek = Cevrilecek.Replace("\r\n", " ");
                     Cevrilecek = Cevrilecek.Trim();
                 }
                 return Cevrilecek;

@@ -126,7 +126,7 @@ namespace Telvenor.CeOrtak
                     // Same exact match as IsPocketPC; a device can satisfy at most one of the two
                     // checks.
                     IsSmartphone = p.GetPlatformType() ==
-                        "Smartphone";
+                        "SmartPhone";
                 }
                 catch (Exception ex)
                 {

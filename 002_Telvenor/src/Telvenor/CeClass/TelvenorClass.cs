@@ -1067,7 +1067,7 @@ namespace Telvenor.CeClass
                 }
                 if (KullanıcıTakibi)
                 {
-                    sqlComm += ",[DegisenKullanici],[DegisenTarih]";
+                    sqlComm += ",[YaratanKullanici],[YaratanTarih]";
                 }
                 sqlComm += ") VALUES (";
                 for (int i = 0; i < ObjLen; i++)
@@ -1330,7 +1330,15 @@ namespace Telvenor.CeClass
         public virtual void KayıtDegistir()
         {
             KayitKontrol();
-            string sqlComm = this.SQLKayıtDegistir();
+            string sqlComm;
+            if (IDyeGoreKayitGetir)
+            {
+                sqlComm = this.SQLKayıtDegistirId();
+            }
+            else
+            {
+                sqlComm = this.SQLKayıtDegistir();
+            }
             if (SqlHedef == SqlHedefTipi.Mobil)
             {
                 Firma.DatabaseIslemleriCe.Komut(sqlComm);
@@ -1957,7 +1965,7 @@ namespace Telvenor.CeClass
                     if (ObjList[i].DataBaseColumnTipi == TelvenorDBType.dbbigint)
                         sqlComm += " bigint";
                     else if (ObjList[i].DataBaseColumnTipi == TelvenorDBType.dbbinary)
-                        sqlComm += " binary";
+                        sqlComm += " binary(" + ObjList[i].DataBaseColumnLen + ")";
                     else if (ObjList[i].DataBaseColumnTipi == TelvenorDBType.dbbit)
                         sqlComm += " bit";
                     else if (ObjList[i].DataBaseColumnTipi == TelvenorDBType.dbchar)

@@ -45,6 +45,9 @@ namespace Telvenor.CeClass
         public string DosyaYolu;
         //End public
         private CeVeriTabanı veriTabaniCe;
+        private VeriTabanı pPS8eC5SS;
+        private VeriTabanı lLUNPpaey;
+        private VeriTabanı Li49aFrCq;
         //Bağlantı için
         private string netsisDatabaseAdi;
         private bool kullaniciAdmin;
@@ -115,11 +118,10 @@ namespace Telvenor.CeClass
                     // Int32.Parse throws a FormatException when yil is not numeric, and the catch
                     // passes it on to the caller.
                     Int32 AktifYil = Int32.Parse(Firma.Rows[0]["yil"].ToString());
-                    // This second lookup has no database prefix, so it searches LOGOYIL in the
-                    // catalog of the current connection, not in FirmaDataBase. The target year is
+                    // This second lookup searches LOGOYIL in FirmaDataBase too. The target year is
                     // AktifYil - 1 (a yil of 15 looks for 14), passed through strToN with 2 and
                     // compared as text.
-                    Firma = this.DatabaseIslemleri.TableDataTable("select * from [LOGOYIL] where [VERSIYON_NO]=1 and [yil]='" + Telvenor.CeOrtak.AlpConvert.strToN((AktifYil - 1).ToString(), 2)+ "'");
+                    Firma = this.DatabaseIslemleri.TableDataTable("select * from [" + SqlAdi(FirmaDataBase) + "].dbo.[LOGOYIL] where [VERSIYON_NO]=1 and [yil]='" + Telvenor.CeOrtak.AlpConvert.strToN((AktifYil - 1).ToString(), 2)+ "'");
                     if (Firma.Rows.Count > 0)
                     {
                         return Firma.Rows[0]["DB_NAME"].ToString();
@@ -342,10 +344,10 @@ namespace Telvenor.CeClass
                                 {
                                     for (Int32 f = 0; f <= LogoSubeler.Rows.Count - 1; f++)
                                     {
-                                        // The column names logoname and numbers are the ones
-                                        // NetsisSubeKodAd and NetsisSirketSubeKodu read back, so
-                                        // they must stay in step with this query.
-                                        NetsisFirmaTemp.SubeEkle(Telvenor.CeOrtak.AlpConvert.DbNetsisEngToTr(LogoSubeler.Rows[f]["logoname"].ToString()), Telvenor.CeOrtak.AlpConvert.DbNetsisEngToTr(LogoSubeler.Rows[f]["numbers"].ToString()));
+                                        // The branch number goes in as SubeKodu and its name as
+                                        // SubeAd, which NetsisSubeKodAd and NetsisSirketSubeKodu
+                                        // read back from SubeLıstesi.
+                                        NetsisFirmaTemp.SubeEkle(Telvenor.CeOrtak.AlpConvert.DbNetsisEngToTr(LogoSubeler.Rows[f]["numbers"].ToString()), Telvenor.CeOrtak.AlpConvert.DbNetsisEngToTr(LogoSubeler.Rows[f]["logoname"].ToString()));
                                     }
                                     // The array grows by one for each company and the older
                                     // entries are copied across. Three companies give arrays of
@@ -449,7 +451,7 @@ namespace Telvenor.CeClass
                             System.Data.DataTable deger = netsisFirmalar[i].SubeLıstesi();
                             // SubeIndex is a row position in SubeLıstesi, not a branch code. A
                             // position out of range throws.
-                            return deger.Rows[SubeIndex]["numbers"].ToString();
+                            return deger.Rows[SubeIndex]["SubeKodu"].ToString();
                         }
                     }
                     return "";
@@ -478,11 +480,11 @@ namespace Telvenor.CeClass
                             for (Int32 g = 0; g <= deger.Rows.Count - 1; g++)
                             {
                                 // Every branch code must parse as Int32, or a FormatException is
-                                // passed on. The result is "numbers-logoname", for example 3 and
+                                // passed on. The result is "SubeKodu-SubeAdi", for example 3 and
                                 // "Merkez" give "3-Merkez".
-                                if (Int32.Parse(deger.Rows[g]["numbers"].ToString()) == SubeKodu)
+                                if (Int32.Parse(deger.Rows[g]["SubeKodu"].ToString()) == SubeKodu)
                                 {
-                                    return deger.Rows[g]["numbers"] + "-" + deger.Rows[g]["logoname"];
+                                    return deger.Rows[g]["SubeKodu"] + "-" + deger.Rows[g]["SubeAdi"];
                                 }
                             }
 

@@ -1,6 +1,5 @@
 using System;
 using Telvenor.CeClass;
-using Telvenor.CeClass.XmlClasses;
 using Telvenor.CeOrtak;
 
 namespace Telvenor.CeClass
@@ -141,8 +140,8 @@ namespace Telvenor.CeClass
         public bool ObjectDefaultValueLogical
         {
             get { return AlpConvert.IntToBool((int)_objectDefaultValueSayisal); }
-            // Unlike ObjectDefaultValueSayısal, this setter leaves the current value unchanged.
-            set { _objectDefaultValueSayisal = AlpConvert.BoolToInt(value); }
+            // Like ObjectDefaultValueSayısal, setting the default also sets the current value.
+            set { _objectDefaultValueSayisal = AlpConvert.BoolToInt(value); _objectValueSayisal = _objectDefaultValueSayisal; }
         }
 
         public DateTime ObjectValueTarih

@@ -146,6 +146,7 @@ namespace Telvenor.CeClass.Forms
 			this.KosulAraPB.Name = "KosulAraPB";
 			this.KosulAraPB.Size = new System.Drawing.Size(20, 20);
 			this.KosulAraPB.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
+			this.KosulAraPB.Click += new System.EventHandler(this.KosulAraPB_Click);
 			// 
 			// lvRehberAlan
 			// 
@@ -219,8 +220,8 @@ namespace Telvenor.CeClass.Forms
 				this.cbKosulAlani.Items.Add(fRehberSınıfı.RehberObject(i).ColumnName);
 			}
 			if (cbKosulAlani.Items.Count > 0) cbKosulAlani.SelectedIndex = 0;
-			// When AcilisdaYukleme is false, the list is filled here without waiting for a search.
-			if (!fRehberSınıfı.AcilisdaYukleme) TamamButon_Click();
+			// When AcilisdaYukleme is true, the list is filled here without waiting for a search.
+			if (fRehberSınıfı.AcilisdaYukleme) TamamButon_Click();
 		}
 
 		public FrmRehber()
@@ -311,6 +312,11 @@ namespace Telvenor.CeClass.Forms
 			{
 				MessageBox.Show(ex.Message);
 			}
+		}
+
+		private void KosulAraPB_Click(object sender, System.EventArgs e)
+		{
+			TamamButon_Click();
 		}
 
 		private void FrmIrsaliyeListesi_Load(object sender, System.EventArgs e)

@@ -34,7 +34,7 @@ namespace Telvenor.CeClass.RehberClasses
         private string _RehberKod;
         private string _Caption;
         private string _TableName;
-        private string _SQLKısıt;
+        private string _SQLKısıt = "";
         private bool _DbView = false;
         private string _SqlCommnd;
         private string _OracleCommnd = "";
@@ -997,12 +997,11 @@ namespace Telvenor.CeClass.RehberClasses
         {
             FrmRehber Yeni = new FrmRehber();
             Yeni.RehberSınıfı = this;
-            // Size matters only once the form leaves the maximized state; both branches open it
-            // maximized.
+            // A saved size opens the form in that size; without one it opens maximized.
             if (this.Genislik != 0 && this.Yukseklik != 0)
             {
                 Yeni.Size = new System.Drawing.Size(Genislik, Yukseklik);
-                Yeni.WindowState = FormWindowState.Maximized;
+                Yeni.WindowState = FormWindowState.Normal;
             }
             else
             {
