@@ -197,7 +197,7 @@ namespace System.Data.SqlServerCe
         internal readonly List<SqlCeParameter> Liste = new List<SqlCeParameter>();
 
         /// <summary>
-        /// SQLite binds each value by its own type, so the SQL type and size are only kept.
+        /// SQLite binds each value by its own type, so the SQL type is not kept; the size is.
         /// </summary>
         public SqlCeParameter Add(string parameterName, SqlDbType dbType)
         {
