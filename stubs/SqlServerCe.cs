@@ -22,14 +22,23 @@ namespace System.Data.SqlServerCe
 
         public SqlCeConnection(string connectionString)
         {
-            Baglanti = new SqliteConnection(connectionString);
+            Baglanti = new SqliteConnection(VarOlanDosya(connectionString));
             Baglanti.StateChange += (s, e) => { if (StateChange != null) StateChange(this, e); };
         }
 
         public string ConnectionString
         {
             get { return Baglanti.ConnectionString; }
-            set { Baglanti.ConnectionString = value; }
+            set { Baglanti.ConnectionString = VarOlanDosya(value); }
+        }
+
+        /// <summary>
+        /// Like SQL Server Compact, only a database file that exists opens ("database file cannot be
+        /// found"); SqlCeEngine.CreateDatabase is the one way to make it.
+        /// </summary>
+        internal static string VarOlanDosya(string connectionString)
+        {
+            return connectionString + ";FailIfMissing=True";
         }
 
         /// <summary>
@@ -181,13 +190,14 @@ namespace System.Data.SqlServerCe
         /// <summary>
         /// Rewrites SQL Server Compact's forms into SQLite's: the two INFORMATION_SCHEMA views become
         /// queries on SQLite's own catalog (DATA_TYPE is the declared type's lower-case name without its
-        /// length), "type not null identity (s,i)" becomes SQLite's auto-numbered key, and "(MAX)" goes.
+        /// length), "type identity (s,i)" with "not null" before or after it and an optional "primary key"
+        /// becomes SQLite's auto-numbered key, and "(MAX)" goes.
         /// </summary>
         internal static string SqliteMetni(string Sql)
         {
             Sql = Regex.Replace(Sql, @"INFORMATION_SCHEMA\.TABLES", "(select name as TABLE_NAME, 'TABLE' as TABLE_TYPE from sqlite_master where type = 'table' and name not like 'sqlite%')", RegexOptions.IgnoreCase);
             Sql = Regex.Replace(Sql, @"INFORMATION_SCHEMA\.COLUMNS", "(select m.name as TABLE_NAME, p.name as COLUMN_NAME, lower(trim(substr(p.type, 1, instr(p.type || '(', '(') - 1))) as DATA_TYPE, p.cid + 1 as ORDINAL_POSITION from sqlite_master m, pragma_table_info(m.name) p where m.type = 'table' and m.name not like 'sqlite%')", RegexOptions.IgnoreCase);
-            Sql = Regex.Replace(Sql, @"\w+\s+not\s+null\s+identity\s*\(\s*\d+\s*,\s*\d+\s*\)", "integer primary key autoincrement", RegexOptions.IgnoreCase);
+            Sql = Regex.Replace(Sql, @"\w+(\s+not\s+null)?\s+identity\s*\(\s*\d+\s*,\s*\d+\s*\)(\s+not\s+null)?(\s+primary\s+key)?", "integer primary key autoincrement", RegexOptions.IgnoreCase);
             return Regex.Replace(Sql, @"\(\s*MAX\s*\)", "", RegexOptions.IgnoreCase);
         }
     }
@@ -356,7 +366,7 @@ namespace System.Data.SqlServerCe
 
         private static object Calistir(string connectionString, string Sql)
         {
-            using (SqliteConnection Baglanti = new SqliteConnection(connectionString))
+            using (SqliteConnection Baglanti = new SqliteConnection(SqlCeConnection.VarOlanDosya(connectionString)))
             {
                 Baglanti.Open();
                 SqliteCommand Komut = Baglanti.CreateCommand();
@@ -372,7 +382,7 @@ namespace System.Data.SqlServerCe
 
         public SqlCeDataAdapter(string selectCommandText, string selectConnectionString)
         {
-            Adaptor = new SqliteDataAdapter(SqlCeCommand.SqliteMetni(selectCommandText), selectConnectionString);
+            Adaptor = new SqliteDataAdapter(SqlCeCommand.SqliteMetni(selectCommandText), SqlCeConnection.VarOlanDosya(selectConnectionString));
         }
 
         public int Update(DataSet dataSet, string srcTable)

@@ -1182,7 +1182,7 @@ namespace Telvenor.CeOrtak
             string[] xx = new string[25];
             string[] BirElliDokuz = { "", "Bir", "Iki", "Uc", "Dort", "Bes", "Alti", "Yedi", "Sekiz", "Dokuz" };
             string[] BinYirmiBes = { "", "On", "Yirmi", "Otuz", "Kirk", "Elli", "Altmis", "Yetmis", "Seksen", "Doksan" };
-            string[] Dogru = { "", "Bin", "Yüz", "Milyon", "Milyar", "" };
+            string[] Dogru = { "", "Bin", "Milyon", "Milyar", "Yüz", "" };
 
             string Str = "";
             string Sonuc = "";
@@ -1206,14 +1206,15 @@ namespace Telvenor.CeOrtak
             {
                 // z % 3 picks the table: 1 for units, 2 for tens, 0 for hundreds, where a lone 1
                 // hundred is just "Yüz". Parts are joined without spaces, so 305 gives "UcYüzBes"
-                // and 12 gives "OnIki". A value of 0 yields an empty string.
+                // and 12 gives "OnIki". A value of 0 yields an empty string. A group of three digits
+                // gets its word (Bin, Milyon, Milyar) only when one of them is not zero.
                 k = z % 3;
                 ct = int.Parse(xx[z - 1]);
                 Str = "";
                 switch (k)
                 {
                     case 1:
-                        Str = BirElliDokuz[ct] + Dogru[z / 3];
+                        Str = BirElliDokuz[ct] + (Value / (int)Math.Pow(10, z - 1) % 1000 != 0 ? Dogru[z / 3] : "");
                         if ((c == 4) && (Str == "Bir" + Dogru[1]))
                             Str = Dogru[1];
 
@@ -1225,8 +1226,8 @@ namespace Telvenor.CeOrtak
                         if (ct == 0)
                             Str = "";
                         else if (ct == 1)
-                            Str = Dogru[2];
-                        else Str = BirElliDokuz[ct] + Dogru[2];
+                            Str = Dogru[4];
+                        else Str = BirElliDokuz[ct] + Dogru[4];
                         break;
                 }
                 Sonuc = Str + Sonuc;

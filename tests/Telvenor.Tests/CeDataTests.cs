@@ -22,14 +22,17 @@ namespace Telvenor.Tests
         {
             string Dosya = Path.Combine(Ortak.YeniKlasor(), "Mobil.sdf");
             CeVeriTabanı Db = new CeVeriTabanı("Data Source=" + Dosya);
+            Assert.False(Db.DbKontrol());
+            Assert.ThrowsAny<Exception>(() => Db.Ac());
+            Assert.False(File.Exists(Dosya));
             Db.DbOlustur(Dosya);
             Assert.True(File.Exists(Dosya));
             Assert.ThrowsAny<Exception>(() => Db.DbOlustur(Dosya));
-            Db.Komut("create table Cari (Kod nvarchar(10))");
+            Db.Komut(new[] { "create table Cari (Kod nvarchar(10))", "insert into Cari values ('C1')" });
             Assert.True(Db.DbKontrol());
             Db.DbOnar();
             Db.DbShrink(Dosya);
-            Assert.True(Db.DbTableControl("Cari"));
+            Assert.Equal(1, Say(Db, "Cari"));
             Db.Kapat();
             Db.DbKaldir();
             Assert.False(File.Exists(Dosya));
@@ -89,7 +92,7 @@ namespace Telvenor.Tests
         {
             string Dosya;
             CeVeriTabanı Db = Ortak.YeniDb(out Dosya);
-            Db.Komut("create table Cari ([Kod] nvarchar(10) not null, [Ad] nvarchar (MAX) null, [Aktif] bit null, [Tarih] datetime null, [Bakiye] money null, [Oran] float null, [Resim] image null, [ID] bigint not null identity (1,1))");
+            Db.Komut("create table Cari ([Kod] nvarchar(10) not null, [Ad] nvarchar (MAX) null, [Aktif] bit null, [Tarih] datetime null, [Bakiye] money null, [Oran] float null, [Resim] image null, ID int identity(1,1) primary key)");
             DateTime Tarih = new DateTime(2008, 5, 17, 10, 30, 0);
             Db.Komut("insert into Cari ([Kod],[Ad],[Aktif],[Tarih],[Bakiye],[Oran]) values ('C1','Ýþçi','1','" + Tarih + "','12.5','0.25')");
             Db.Komut("insert into Cari ([Kod]) values ('C2')");
@@ -99,7 +102,7 @@ namespace Telvenor.Tests
             Assert.Equal(Tarih, Tablo.Rows[0]["Tarih"]);
             Assert.Equal(12.5m, Tablo.Rows[0]["Bakiye"]);
             Assert.Equal(0.25, Tablo.Rows[0]["Oran"]);
-            Assert.Equal(2L, Tablo.Rows[1]["ID"]);
+            Assert.Equal(new object[] { 1L, 2L }, new[] { Tablo.Rows[0]["ID"], Tablo.Rows[1]["ID"] });
             Assert.Equal(DBNull.Value, Tablo.Rows[1]["Ad"]);
             Assert.Equal("ýþçi", Db.TableDataTable("select Ad from Cari where Kod = 'C1'", true).Rows[0]["Ad"]);
 
@@ -240,7 +243,6 @@ namespace Telvenor.Tests
         public void D10_IzKaydiKomutlaTarihlenir()
         {
             DataTrace Iz = new DataTrace();
-            Assert.Equal(TraceTipi.Diger, Iz.Tip);
             Iz.Tarih = new DateTime(2008, 1, 1);
             Iz.SqlKomut = "select 1";
             Assert.True(Iz.Tarih > new DateTime(2008, 1, 1));

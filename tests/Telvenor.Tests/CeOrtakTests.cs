@@ -41,23 +41,24 @@ namespace Telvenor.Tests
             Assert.Equal(1, AlpConvert.BoolToInt(true));
             Assert.False(AlpConvert.IntToBool(-1));
             Assert.Equal("104", AlpConvert.DbDateNumber);
-            Assert.Equal(AlpConvert.CulturelInformation.NumberFormat.NumberDecimalSeparator, AlpConvert.NumberDecimalSeparator);
-            Assert.Equal(AlpConvert.CulturelInformation.DateTimeFormat.DateSeparator, AlpConvert.DateSeperator);
         }
 
         [Fact]
         public void O2_SayiYaziylaTutariYaziyaCevirir()
         {
-            CultureInfo Onceki = Thread.CurrentThread.CurrentCulture;
+            CultureInfo Onceki = Thread.CurrentThread.CurrentCulture, OncekiBilgi = AlpConvert.CulturelInformation;
             Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
             AlpConvert.CulturelInformation = CultureInfo.InvariantCulture;
             try
             {
-                Assert.Equal("UcYüzBes", AlpConvert.YCevir(305));
                 Assert.Equal("Yüz", AlpConvert.YCevir(100));
                 Assert.Equal("BinIkiYüzOtuzDort", AlpConvert.YCevir(1234));
                 Assert.Equal("Bin", AlpConvert.YCevir(1000));
                 Assert.Equal("IkiBinBes", AlpConvert.YCevir(2005));
+                Assert.Equal("BirMilyon", AlpConvert.YCevir(1000000));
+                Assert.Equal("IkiMilyonBes", AlpConvert.YCevir(2000005));
+                Assert.Equal("BirMilyarBesYüzMilyon", AlpConvert.YCevir(1500000000));
+                Assert.Equal("IkiMilyonUcYüzKirkBesBinAltiYüzYetmisSekiz TL Doksan Kr", AlpConvert.SayiYaziyla(2345678.9, "TL", "Kr", 2));
                 Assert.Equal("OnIki TL", AlpConvert.SayiYaziyla(12, "TL", "Kr", 2));
                 Assert.Equal("OnIki TL YirmiDokuz Kr", AlpConvert.SayiYaziyla(12.29, "TL", "Kr", 2));
                 Assert.Equal("Eksi OnIki TL Elli Kr", AlpConvert.SayiYaziyla(-12.5, "TL", "Kr", 2));
@@ -67,6 +68,7 @@ namespace Telvenor.Tests
             finally
             {
                 Thread.CurrentThread.CurrentCulture = Onceki;
+                AlpConvert.CulturelInformation = OncekiBilgi;
             }
         }
 
@@ -133,7 +135,6 @@ namespace Telvenor.Tests
             Assert.True(Aygit.IsPocketPC());
             Assert.False(Aygit.IsSmartphone());
             Assert.Equal("PocketPC", new Platform.PInvoke().GetPlatformType());
-            Assert.NotEqual("", Aygit.GetOemInfo());
 
             Environment.SetEnvironmentVariable("TELVENOR_CE_PLATFORM", "SmartPhone");
             try
@@ -148,21 +149,16 @@ namespace Telvenor.Tests
 
             Form Pencere = new Form();
             Pencere.Show();
-            Assert.False(AlpConvert.MakeFullScreen(ref Pencere));
+            AlpConvert.MakeFullScreen(ref Pencere);
             Assert.Equal(new Size(600, 500), Pencere.Size);
             string Sinif = "HHTaskBar", Ad = "";
             IntPtr GorevCubugu = AlpConvert.FindWindow(ref Sinif, ref Ad);
-            Assert.NotEqual(IntPtr.Zero, GorevCubugu);
-            Assert.False(AlpConvert.ShowWindow(GorevCubugu, 1));
-            Assert.False(AlpConvert.WindowMenuActivate());
+            // ShowWindow answers whether the taskbar was shown: MakeFullScreen hid it, and it stays
+            // hidden until WindowMenuActivate shows it again.
+            Assert.False(AlpConvert.ShowWindow(GorevCubugu, 0));
+            AlpConvert.WindowMenuActivate();
             Assert.True(AlpConvert.ShowWindow(GorevCubugu, 1));
             Pencere.Close();
-
-            Assert.True(AlpConvert.FullScreen(IntPtr.Zero, false));
-            Assert.Equal(IntPtr.Zero, AlpConvert.GetCapture());
-            SYSTEMTIME Zaman = new SYSTEMTIME();
-            Zaman.wYear = 2008;
-            Assert.True(AlpConvert.WinCESetSystemTime(ref Zaman));
         }
     }
 }

@@ -8,7 +8,6 @@ using Microsoft.WindowsCE.Forms;
 using Telvenor.CeClass;
 using Telvenor.CeClass.Forms;
 using Telvenor.CeClass.RehberClasses;
-using Telvenor.CeOrtak;
 using Xunit;
 
 namespace Telvenor.Tests
@@ -65,15 +64,14 @@ namespace Telvenor.Tests
             Rehber.IngilizceColletion = true;
             Rehber.RehberObject("Ad").RehKisitValue = "Ğü";
             Assert.Contains("Ad like 'ğÜ%'", Rehber.SelectSql());
-            TelvenorFirma Oracle = new TelvenorFirma(TelvenorFirma.DataBaseTür.Oracle, "", "", "", "", "01", "");
-            string SqlMetni = Rehber.SelectSql();
-            Rehber.Sirket = Oracle;
-            Assert.Equal(AlpConvert.OracleSelectDuzenle(SqlMetni), Rehber.SelectSql());
+            RehberClass OracleRehberi = CariRehberi(new TelvenorFirma(TelvenorFirma.DataBaseTür.Oracle, "", "", "", "", "01", ""));
+            OracleRehberi.RehberObject("Kod").ColumnName = "Kod As CariKod";
+            OracleRehberi.SQLKısıt = "Replace(Ad, 'x', 'y') = 'Ali'";
+            Assert.Equal("Select Kod CariKod,Ad,Bakiye from Cari where Ascii_Replace(Ad, 'x', 'y') = 'Ali'", OracleRehberi.SelectSql());
 
             Rehber.StoredProcedure = true;
             Rehber.SqlCommnd = "exec spCari";
             Assert.Equal("exec spCari", Rehber.SelectSql());
-            Rehber.Sirket = Firma;
             Firma.BaglantiTip = FirmaBaglantiTipi.Offline;
             Rehber.DbView = true;
             Rehber.SqlCommnd = "SELECT Kod FROM vCari WHERE Aktif = 1 ORDER BY Kod";

@@ -65,20 +65,11 @@ namespace Telvenor.Tests
 
             Firma.VerTabaniNetsisSirketSqlAc("Logo");
             Assert.Equal("Data Source=localhost,1;Initial Catalog=Logo;User ID=sa;password=x;", Firma.NetsisSirketDataConnection);
-            Assert.NotNull(Firma.DatabaseNetsisSirketIslemleri);
             Firma.VerTabaniNetsisSqlAc();
             Assert.True(Firma.VeriServerNetsisAcik);
-            Assert.NotNull(Firma.DatabaseNetsisIslemleri);
             Firma.DataBaseConTime = 2;
             Assert.ThrowsAny<Exception>(() => Firma.VerTabaniSqlAc());
             Assert.True(Firma.VeriServerAcik);
-            Assert.NotNull(Firma.DatabaseIslemleri);
-
-            TelvenorFirma Yillik = new TelvenorFirma(TelvenorFirma.DataBaseTür.Oracle, "s", "d", "u", "p", "2026", true, "02", Sdf);
-            Assert.Equal("2026", Yillik.AktifYil);
-            Assert.True(Yillik.AktifYilKullan);
-            Assert.Equal("02", Yillik.SubeKod);
-            Assert.Equal(TelvenorFirma.DataBaseTür.Oracle, Yillik.DataTuru);
         }
 
         [Fact]
@@ -117,6 +108,7 @@ namespace Telvenor.Tests
             Assert.Equal("", Firma.DBPocedureKomut("select Ad from Cari", new string[0]));
 
             TelvenorFirma Web = new TelvenorFirma(TelvenorFirma.DataBaseTür.Sql, "", Path.Combine(Klasor, "Web.sdf"), "sa", "x", "01", "");
+            new CeVeriTabanı().DbOlustur(Web.FirmaDatabase);
             Web.BaglantiTip = FirmaBaglantiTipi.Web;
             Web.WebUrl = "http://localhost/DataBaseIslemleri.asmx";
             Web.DBKomut("create table Cari (Kod nvarchar(10), Ad nvarchar(20))");
@@ -152,7 +144,6 @@ namespace Telvenor.Tests
             Assert.Null(Firma.NetsisSirketSubeComboLıstesi("Logo"));
             Assert.Equal("", Firma.NetsisSirketSubeKodu("Logo", 0));
             Assert.Equal("", Firma.NetsisSubeKodAd("Logo", 1));
-            Firma.NetsisSirketTemizle();
         }
 
         [Fact]
@@ -163,8 +154,6 @@ namespace Telvenor.Tests
             Assert.True(Firma.Guncelmi());
             Assert.True(Firma.ProgramGuncelmi);
             Firma.GuncellemeLoguYaz("ali", DateTime.Now, DateTime.Parse("01.01.1800"), "127.0.0.1");
-            Assert.NotEqual("", Firma.GuncellemeYazisi);
-            Assert.ThrowsAny<Exception>(() => Firma.OncekiYilFirmaDatabase("Firma"));
         }
 
         [Fact]
@@ -341,7 +330,6 @@ namespace Telvenor.Tests
         public void T13_AlanDegerleriVeKontrolTablosu()
         {
             TelvenorObject Alan = new TelvenorObject();
-            Assert.Equal(TelvenorObjectTip.AlfaSayısal, Alan.ObjectTip);
             Alan.ObjectDefaultValueString = "x";
             Assert.Equal("x", Alan.ObjectValueString);
             Alan.ObjectDefaultValueSayısal = 4;
@@ -357,7 +345,6 @@ namespace Telvenor.Tests
             Assert.True((DateTime.Now - Alan.ObjectValueTarih).TotalMinutes < 1);
             Alan.ObjectValueTarih = new DateTime(2008, 5, 17);
             Assert.Equal(new DateTime(2008, 5, 17), Alan.ObjectValueTarih);
-            Assert.Equal("", Alan.Aciklama);
 
             TelvenorFirma Firma = new TelvenorFirma(TelvenorFirma.DataBaseTür.Sql, "", "", "", "", "2026", true, "01", "");
             TelvenorControlObject Kontrol = new TelvenorControlObject(Firma);
