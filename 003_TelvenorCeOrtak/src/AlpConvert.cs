@@ -1207,7 +1207,8 @@ namespace Telvenor.CeOrtak
                 // z % 3 picks the table: 1 for units, 2 for tens, 0 for hundreds, where a lone 1
                 // hundred is just "Yüz". Parts are joined without spaces, so 305 gives "UcYüzBes"
                 // and 12 gives "OnIki". A value of 0 yields an empty string. A group of three digits
-                // gets its word (Bin, Milyon, Milyar) only when one of them is not zero.
+                // gets its word (Bin, Milyon, Milyar) only when one of them is not zero, and a thousands
+                // group of exactly one is just "Bin".
                 k = z % 3;
                 ct = int.Parse(xx[z - 1]);
                 Str = "";
@@ -1215,7 +1216,7 @@ namespace Telvenor.CeOrtak
                 {
                     case 1:
                         Str = BirElliDokuz[ct] + (Value / (int)Math.Pow(10, z - 1) % 1000 != 0 ? Dogru[z / 3] : "");
-                        if ((c == 4) && (Str == "Bir" + Dogru[1]))
+                        if ((Value / 1000 % 1000 == 1) && (Str == "Bir" + Dogru[1]))
                             Str = Dogru[1];
 
                         break;

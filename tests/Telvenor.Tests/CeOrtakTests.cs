@@ -58,6 +58,8 @@ namespace Telvenor.Tests
                 Assert.Equal("BirMilyon", AlpConvert.YCevir(1000000));
                 Assert.Equal("IkiMilyonBes", AlpConvert.YCevir(2000005));
                 Assert.Equal("BirMilyarBesYüzMilyon", AlpConvert.YCevir(1500000000));
+                Assert.Equal("BirMilyonBin", AlpConvert.YCevir(1001000));
+                Assert.Equal("YirmiBirBin", AlpConvert.YCevir(21000));
                 Assert.Equal("IkiMilyonUcYüzKirkBesBinAltiYüzYetmisSekiz TL Doksan Kr", AlpConvert.SayiYaziyla(2345678.9, "TL", "Kr", 2));
                 Assert.Equal("OnIki TL", AlpConvert.SayiYaziyla(12, "TL", "Kr", 2));
                 Assert.Equal("OnIki TL YirmiDokuz Kr", AlpConvert.SayiYaziyla(12.29, "TL", "Kr", 2));
