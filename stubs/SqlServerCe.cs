@@ -322,7 +322,7 @@ namespace System.Data.SqlServerCe
         RecoverCorruptedRows
     }
 
-    public class SqlCeEngine
+    public class SqlCeEngine : IDisposable
     {
         private readonly string LocalConnectionString;
 
@@ -362,6 +362,13 @@ namespace System.Data.SqlServerCe
         public void Shrink()
         {
             Calistir(LocalConnectionString, "VACUUM");
+        }
+
+        /// <summary>
+        /// Each call above opens and closes its own connection, so nothing is left to release.
+        /// </summary>
+        public void Dispose()
+        {
         }
 
         private static object Calistir(string connectionString, string Sql)

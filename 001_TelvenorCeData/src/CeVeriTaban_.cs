@@ -1001,7 +1001,8 @@ namespace Telvenor.CeData
                 if (this.BağlantıDurumu == false) this.Ac(); //Bağlantı kapalı ise bağlantı aç
 
                 sqlComm = sqlConn.CreateCommand(); //Yeni Command oluştur
-                sqlComm.CommandType = CommandType.Text;
+                // As in TableDataProcedureByteArray, SqlCommand is a stored procedure name.
+                sqlComm.CommandType = CommandType.StoredProcedure;
                 sqlComm.CommandText = SqlCommand; //Gelen commandı yükle
                 if (Pro.ParametrelerAdet > 0) sqlComm = this.Pro.ParametreCommand(sqlComm);
                 Object _Sonuc = sqlComm.ExecuteScalar(); //Çalıştır
@@ -1295,8 +1296,8 @@ namespace Telvenor.CeData
             {
                 // The engine is built from ConnectionString, not from sqlConn. Verify returns
                 // false when the file fails its integrity check instead of throwing.
-                SqlCeEngine _En = new SqlCeEngine(this.ConnectionString);
-                return _En.Verify();
+                using (SqlCeEngine _En = new SqlCeEngine(this.ConnectionString))
+                    return _En.Verify();
             }
             catch (Exception ex)
             {
@@ -1346,11 +1347,11 @@ namespace Telvenor.CeData
         {
             try
             {
-                SqlCeEngine _En = new SqlCeEngine(this.ConnectionString);
                 // A null connection string makes Repair reuse the engine's own.
                 // RecoverCorruptedRows keeps the rows it can read from damaged pages rather than
                 // dropping them.
-                _En.Repair(null, RepairOption.RecoverCorruptedRows);
+                using (SqlCeEngine _En = new SqlCeEngine(this.ConnectionString))
+                    _En.Repair(null, RepairOption.RecoverCorruptedRows);
             }
             catch (Exception ex)
             {
@@ -1367,8 +1368,8 @@ namespace Telvenor.CeData
             {
                 // This uses the given path, not ConnectionString or sqlConn. CreateDatabase throws
                 // if a file already exists there.
-                SqlCeEngine _En = new SqlCeEngine("Data Source=" + path);
-                _En.CreateDatabase();
+                using (SqlCeEngine _En = new SqlCeEngine("Data Source=" + path))
+                    _En.CreateDatabase();
             }
             catch (Exception ex)
             {
@@ -1386,8 +1387,8 @@ namespace Telvenor.CeData
             {
                 // Shrink works on the file named by path, not on this instance's connection, and
                 // moves pages to give back unused space.
-                SqlCeEngine _En = new SqlCeEngine("Data Source=" + path);
-                _En.Shrink();
+                using (SqlCeEngine _En = new SqlCeEngine("Data Source=" + path))
+                    _En.Shrink();
             }
             catch (Exception ex)
             {

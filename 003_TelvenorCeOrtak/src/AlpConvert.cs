@@ -398,12 +398,12 @@ namespace Telvenor.CeOrtak
             for (int i = 0; i < SchameTable.Rows.Count; i++)
             {
                 Column = new DataColumn();
-                // A repeated column name is added once. Values are still written by reader
-                // ordinal, so each reader column is expected to have its own table column in the
-                // same position.
-                if (dt.Columns.Contains(SchameTable.Rows[i]["ColumnName"].ToString()) == false)
+                // A repeated column name gets its reader ordinal appended (Kod, Ad, Kod2), so each
+                // reader column has its own table column in the same position, where its values
+                // are written.
                 {
                     Column.ColumnName = SchameTable.Rows[i]["ColumnName"].ToString();
+                    if (dt.Columns.Contains(Column.ColumnName)) Column.ColumnName += i;
                     Column.DataType = (Type)SchameTable.Rows[i]["DataType"];
                     if (Column.DataType.ToString() == "System.String")
                         Ozellikler.Add(i);
@@ -453,9 +453,10 @@ namespace Telvenor.CeOrtak
             for (int i = 0; i < SchameTable.Rows.Count; i++)
             {
                 Column = new DataColumn();
-                if (dt.Columns.Contains(SchameTable.Rows[i]["ColumnName"].ToString()) == false)
+                // As in the SqlCeDataReader form, a repeated column name gets its reader ordinal.
                 {
                     Column.ColumnName = SchameTable.Rows[i]["ColumnName"].ToString();
+                    if (dt.Columns.Contains(Column.ColumnName)) Column.ColumnName += i;
                     Column.DataType = (Type)SchameTable.Rows[i]["DataType"];
                     if (Column.DataType.ToString() == "System.String")
                         Ozellikler.Add(i);

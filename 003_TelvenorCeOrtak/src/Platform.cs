@@ -80,6 +80,9 @@ namespace Telvenor.CeOrtak
                     int iStatus = PInvoke.SystemParametersInfo4Strings(
                         (uint)PInvoke.SystemParametersInfoActions.SPI_GETOEMINFO,
                         100, s, 0);
+                    // A zero status means the query failed, as in GetPlatformType.
+                    if (iStatus == 0)
+                        throw new Exception("SPI_GETOEMINFO failed");
                     // Surrounding whitespace is removed from the OEM text before it is returned.
                     OemInfo = s.ToString().Trim();
                 }

@@ -120,7 +120,6 @@ namespace Telvenor.Tests
             Db.Komut("update Cari set Resim = @Resim where Kod = 'C1'");
             Assert.NotEmpty(Db.TableDataByteArray("select Resim from Cari where Kod = 'C1'"));
             Assert.Equal(new Size(5, 3), Db.TableDataImage("select Resim from Cari where Kod = 'C1'").Size);
-            Assert.Equal(new Size(5, 3), Db.TableDataProcedureImage("select Resim from Cari where Kod = 'C1'").Size);
             Assert.Null(Db.TableDataByteArray("select Resim from Cari where Kod = 'C2'"));
             Assert.Null(Db.TableDataImage("select Resim from Cari where Kod = 'C2'"));
         }

@@ -98,6 +98,8 @@ namespace Telvenor.Tests
             Assert.Equal("ýþçi", Tablo.Rows[0]["Ad"]);
             Assert.Equal(0, Tablo.Rows[0]["Adet"]);
             Assert.Equal("Ýþçi", AlpConvert.ReaderToDataTable(Db.TableDataSource("select Ad from Cari")).Rows[0]["Ad"]);
+            DataTable Iki = AlpConvert.ReaderToDataTable(Db.TableDataSource("select Kod, Ad, Kod from Cari"));
+            Assert.Equal(new object[] { "1", "Ýþçi", "1" }, Iki.Rows[0].ItemArray);
 
             DataTable Sayilar = new DataTable();
             Sayilar.Columns.Add("N", typeof(int));

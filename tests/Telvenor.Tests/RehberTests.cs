@@ -110,7 +110,10 @@ namespace Telvenor.Tests
             Yuklenen.YilKullanilsin = false;
             Assert.Equal("Stok", Yuklenen.DataBaseTableName);
             Yuklenen.DbView = true;
+            Yuklenen.SqlCommnd = "select * from Cari_";
             Assert.Throws<NullReferenceException>(() => Yuklenen.DBdenDosya());
+            Assert.Throws<NullReferenceException>(() => Yuklenen.DBdenDosya());
+            Assert.Equal("select * from Cari_2026", Yuklenen.SqlCommnd);
         }
 
         [Fact]
@@ -143,6 +146,9 @@ namespace Telvenor.Tests
             EventHandler Surucu = null;
             Surucu = (s, e) =>
             {
+                // An error box is closed, so that the test fails on what the dialog shows.
+                Form Hata = Application.OpenForms.Cast<Form>().FirstOrDefault(Acik => !(Acik is FrmRehber));
+                if (Hata != null) { Hata.Close(); return; }
                 FrmRehber Pencere = Application.OpenForms.OfType<FrmRehber>().FirstOrDefault();
                 if (Pencere == null || !Pencere.Visible) return;
                 Application.Idle -= Surucu;
@@ -157,15 +163,19 @@ namespace Telvenor.Tests
         {
             string Klasor;
             TelvenorFirma Firma = Ortak.OfflineFirma(out Klasor);
-            Firma.DBKomut(new[] { "create table Cari (Kod nvarchar(10), Ad nvarchar(20), Bakiye float)", "insert into Cari values ('C1', 'Ali', 5)", "insert into Cari values ('C2', 'Ayşe', 7)", "insert into Cari values ('C3', 'Veli', 9)" }, true);
+            string Tarih = "'" + new DateTime(2008, 5, 17) + "'";
+            Firma.DBKomut(new[] { "create table Cari (Kod nvarchar(10), Ad nvarchar(20), Bakiye float, Tarih datetime)", "insert into Cari values ('C1', 'Ali', 5, null)", "insert into Cari values ('C2', 'Ayşe', 7, " + Tarih + ")", "insert into Cari values ('C3', 'Veli', 9, " + Tarih + ")" }, true);
             RehberClass Rehber = CariRehberi(Firma);
+            Rehber.RehberObjEkle(Kolon("Tarih", TelvenorKısıt.IleBasliyan, ""));
             Rehber.AcilisdaYukleme = true;
             int Listelenen = 0, Bulunan = 0;
+            string[] Tarihler = null;
             bool KlavyeAcik = false, KlavyeKapali = true;
             RehberClassDonus Donus = Ac(Rehber, Pencere =>
             {
                 ListView Liste = Bul<ListView>(Pencere, "lvRehberAlan");
                 Listelenen = Liste.Items.Count;
+                Tarihler = Liste.Items.Cast<ListViewItem>().Select(Oge => Oge.SubItems[3].Text).ToArray();
                 InputPanel Klavye = (InputPanel)typeof(FrmRehber).GetField("ceKeyboard", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Pencere);
                 Tikla(Pencere, "KlavyeButon");
                 KlavyeAcik = Klavye.Enabled;
@@ -179,6 +189,7 @@ namespace Telvenor.Tests
                 Tikla(Pencere, "TamamButon");
             });
             Assert.Equal(3, Listelenen);
+            Assert.Equal(new[] { "", "17.05.2008", "17.05.2008" }, Tarihler);
             Assert.True(KlavyeAcik && KlavyeKapali);
             Assert.Equal(1, Bulunan);
             Assert.Equal(2, Donus.DonusObjLen);

@@ -69,7 +69,7 @@ namespace Telvenor.Tests
             Assert.True(Firma.VeriServerNetsisAcik);
             Firma.DataBaseConTime = 2;
             Assert.ThrowsAny<Exception>(() => Firma.VerTabaniSqlAc());
-            Assert.True(Firma.VeriServerAcik);
+            Assert.False(Firma.VeriServerAcik);
         }
 
         [Fact]
@@ -175,7 +175,7 @@ namespace Telvenor.Tests
             Cari.AlpCtrlEkle(new TelvenorControlObject(Firma));
             Cari.AlpCtrlEkle(Kontrol);
             Cari.AlpCtrlSil(0);
-            Assert.Same(Kontrol, Cari.AlpControl("Hareket", ""));
+            Assert.Same(Kontrol, Cari.AlpControl("Hareket", "CariKod = [Kod]"));
             Cari.AlpControlGuncelle(0, Kontrol);
             Assert.Same(Kontrol, Cari.CtrlObject(0));
             Assert.Throws<Exception>(() => Cari.CtrlObject(1));
@@ -341,6 +341,9 @@ namespace Telvenor.Tests
             Alan.ObjectValueSayısal = 7;
             Alan.ObjectTip = TelvenorObjectTip.Sayısal;
             Assert.Equal(7.0, Alan.OrginalValue);
+            Alan.ObjectTip = TelvenorObjectTip.Logical;
+            Alan.ObjectValueLogical = true;
+            Assert.Equal(true, Alan.OrginalValue);
             Alan.ObjectValueString = "";
             Assert.True((DateTime.Now - Alan.ObjectValueTarih).TotalMinutes < 1);
             Alan.ObjectValueTarih = new DateTime(2008, 5, 17);

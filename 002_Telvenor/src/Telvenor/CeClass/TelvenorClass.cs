@@ -278,8 +278,8 @@ namespace Telvenor.CeClass
             {
                 if (yilclass && Firma.AktifYilKullan)
                 {
-                    int pos = value.IndexOf("_" + Firma.AktifYil);
-                    if (pos >= 0)
+                    int pos = value.LastIndexOf("_" + Firma.AktifYil);
+                    if (pos >= 0 && pos == value.Length - 1 - Firma.AktifYil.Length)
                     {
                         ilkTable = value.Substring(0, value.Length - 1 - Firma.AktifYil.Length);
                     }
@@ -419,7 +419,7 @@ namespace Telvenor.CeClass
             {
                 for (int i = 0; i < this.CtrlLen; i++)
                 {
-                    if (CtrlList[i].DataBaseTableName == TblName)
+                    if (CtrlList[i].DataBaseTableName == TblName && CtrlList[i].TableColumnName == ClmnName)
                         return i;
                 }
                 return -1;
@@ -1041,6 +1041,7 @@ namespace Telvenor.CeClass
             this.SubeTakibi = false;
             this.IngilizceColletion = false;
             this.ObjList = null;
+            this.CtrlList = null;
             this.yeniClass = false;
             this.YilKullanilsin = false;
         }
@@ -1817,7 +1818,7 @@ namespace Telvenor.CeClass
                 if (Dr != null)
                 {
                     if (Dr.Table.Columns.IndexOf("T_TelvenorID") >= 0)
-                        kayitlId = Dr["T_TelvenorID"].ToString();
+                        alpatac.kayitlId = Dr["T_TelvenorID"].ToString();
 
                     for (int i = 0; i < alpatac.ObjLen; i++)
                     {
@@ -2111,9 +2112,9 @@ namespace Telvenor.CeClass
                             ObjList[i].DataBaseColumnTipi.ToString().Substring(2, ObjList[i].DataBaseColumnTipi.ToString().Length - 2))
                                 && ObjList[i].DataBaseColumnTipi == TelvenorDBType.dbbit)
                         {
-                            #region Yeni Column
+                            #region Column Tipi
                             sqlComm =
-                                "ALTER TABLE " + DataBaseTableName + " ADD [" + ObjList[i].DataBaseColumnName + "]";
+                                "ALTER TABLE " + DataBaseTableName + " ALTER COLUMN [" + ObjList[i].DataBaseColumnName + "]";
                             if (ObjList[i].DataBaseColumnTipi == TelvenorDBType.dbbigint)
                                 sqlComm += " bigint";
                             else if (ObjList[i].DataBaseColumnTipi == TelvenorDBType.dbbinary)
@@ -2327,8 +2328,8 @@ namespace Telvenor.CeClass
                     SqlHedef = SqlHedefTipi.Server;
                 else
                     SqlHedef = SqlHedefTipi.Mobil;
+                SubeKodu = Firma.SubeKod;
             }
-            SubeKodu = Firma.SubeKod;
             LTemizle();
         }
 
@@ -2600,7 +2601,8 @@ namespace Telvenor.CeClass
                 {
                     if (bosmu)
                     {
-                        alp += " WHERE ";
+                        // SQLKayıtSil has written WHERE already.
+                        alp += " ";
                     }
                     else
                     {

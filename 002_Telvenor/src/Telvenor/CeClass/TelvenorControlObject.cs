@@ -38,12 +38,11 @@ namespace Telvenor.CeClass
             {
                 if (YilKullanilsin && Firma.AktifYilKullan)
                 {
-                    int h = value.IndexOf("_" + Firma.AktifYil);
-                    if (h >= 0)
+                    int h = value.LastIndexOf("_" + Firma.AktifYil);
+                    if (h >= 0 && h == value.Length - 1 - Firma.AktifYil.Length)
                     {
                         // Drops the last 1 + AktifYil.Length characters, matching the getter's "_"
-                        // + AktifYil; the match may be anywhere, but only a trailing one is what
-                        // gets cut.
+                        // + AktifYil; only a trailing match is cut, one in the middle stays.
                         DbTableName = value.Substring(0, value.Length - 1 - Firma.AktifYil.Length);
                     }
                     else

@@ -331,12 +331,13 @@ namespace Telvenor.CeClass
                             {
                                 NetsisFirma NetsisFirmaTemp = new NetsisFirma(this);
                                 NetsisFirmaTemp.FirmaIsmi = LogoCenter.Rows[i]["name"].ToString();
-                                // The company connection is rebuilt for every database in turn.
+                                // The company connection is rebuilt for every database in turn,
+                                // and the branches are read from that database's own table.
                                 // After the loop, NetsisDatabaseAdi and
                                 // DatabaseNetsisSirketIslemleri point at the last database tried,
                                 // not at one chosen by the caller.
                                 this.VerTabaniNetsisSirketSqlAc(LogoCenter.Rows[i]["name"].ToString());
-                                Sql = "SELECT logo.NAME logoname ,LN_Nr numbers,Kaynak logosubenr FROM logo.dbo.L_CAPIDIV order by LN_Nr";
+                                Sql = "SELECT logo.NAME logoname ,LN_Nr numbers,Kaynak logosubenr FROM dbo.L_CAPIDIV logo order by LN_Nr";
                                 DataTable LogoSubeler = this.pPS8eC5SS.TableDataTable(Sql);
                                 // A database whose branch query returns no rows is never added to
                                 // the list.
@@ -563,9 +564,9 @@ namespace Telvenor.CeClass
             try
             {
                 Li49aFrCq = new VeriTabanı(this.Connection);
-                // The flag is set before Ac, so it reads true even when opening throws.
-                veriServerAcik = true;
                 Li49aFrCq.Ac();
+                // The flag is set only once Ac has opened the connection.
+                veriServerAcik = true;
             }
             catch (Exception Hata)
             {

@@ -180,8 +180,8 @@ namespace Telvenor.CeClass
         }
 
         /// <summary>
-        /// Returns a boxed double for Sayısal and the string value for every other type, including
-        /// logical and date fields.
+        /// Returns a boxed double for Sayısal, a boxed bool for Logical and the string value for
+        /// every other type, including date fields.
         /// </summary>
         public object OrginalValue
         {
@@ -190,6 +190,10 @@ namespace Telvenor.CeClass
                 if (this._objectTip == TelvenorObjectTip.Sayısal)
                 {
                     return _objectValueSayisal;
+                }
+                else if (this._objectTip == TelvenorObjectTip.Logical)
+                {
+                    return this.ObjectValueLogical;
                 }
                 else
                 {

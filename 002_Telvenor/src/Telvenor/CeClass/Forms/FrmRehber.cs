@@ -17,6 +17,7 @@ namespace Telvenor.CeClass.Forms
 		
 
 		private RehberClass fRehberSınıfı;
+		private string fIlkKısıt = "";
 		private RehberClassDonus fDonusDegerleri;
 		private System.Data.DataTable RehberListesi = new System.Data.DataTable();
 		private System.Windows.Forms.Panel panel1;
@@ -206,6 +207,7 @@ namespace Telvenor.CeClass.Forms
 			set 
 			{
 				fRehberSınıfı = value;
+				fIlkKısıt = fRehberSınıfı.SQLKısıt;
 				lbRehberKodu.Text = fRehberSınıfı.Caption;
 				FormDizayn();
 			}
@@ -240,6 +242,7 @@ namespace Telvenor.CeClass.Forms
 			try
 			{
 				Cursor.Current = Cursors.WaitCursor;
+				fRehberSınıfı.SQLKısıt = fIlkKısıt;
 				
 				if (txKosulAlani.Text != "")
 				{
@@ -258,8 +261,8 @@ namespace Telvenor.CeClass.Forms
 					{
 						throw new Exception("Geçersiz koşul alanı seçildi.");
 					}
-					// Each search appends its condition to SQLKısıt with "and", so it combines
-					// with whatever SQLKısıt already holds.
+					// Each search starts again from the lookup's own SQLKısıt and adds its
+					// condition to it with "and", so an earlier search's condition goes.
 					if (fRehberSınıfı.SQLKısıt != "") fRehberSınıfı.SQLKısıt += " and ";
 					// Single quotes are doubled so the typed text stays inside the quoted LIKE
 					// literal.
@@ -283,7 +286,7 @@ namespace Telvenor.CeClass.Forms
 					String[] sItems = new String[RehberListesi.Columns.Count];
 					for (int j=0; j<RehberListesi.Columns.Count; j++)
 					{
-						if (RehberListesi.Columns[j].DataType == System.Type.GetType("System.DateTime")) 
+						if (RehberListesi.Columns[j].DataType == System.Type.GetType("System.DateTime") && !RehberListesi.Rows[i].IsNull(j)) 
 							sItems[j] = System.DateTime.Parse(RehberListesi.Rows[i][j].ToString()).ToString("dd.MM.yyyy");
 							else
 						if (fRehberSınıfı.IngilizceColletion)
@@ -305,11 +308,13 @@ namespace Telvenor.CeClass.Forms
 			}
 			catch (SqlException ex)
 			{
+				Cursor.Current = Cursors.Default;
 				// The provider prefix is removed so only the engine's own message is shown.
 				MessageBox.Show(ex.Message.Replace("[Microsoft][SQL Server CE Native Client 3.0][SQL Server CE]",""));
 			}
 			catch (Exception ex)
 			{
+				Cursor.Current = Cursors.Default;
 				MessageBox.Show(ex.Message);
 			}
 		}

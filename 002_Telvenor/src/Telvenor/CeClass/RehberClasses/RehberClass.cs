@@ -311,11 +311,11 @@ namespace Telvenor.CeClass.RehberClasses
             {
                 if (YilKullanilsin && Firma.AktifYilKullan)
                 {
-                    // If the value contains the year suffix, the last AktifYil.Length + 1
+                    // If the value ends with the year suffix, the last AktifYil.Length + 1
                     // characters are dropped. With a 4-character year, 5 are removed, leaving the
                     // bare name that the getter appends the suffix to again.
-                    int i = value.IndexOf(AlpLibrary.Helpers.StringHelper.DbYilKodu + Firma.AktifYil);
-                    if (i >= 0)
+                    int i = value.LastIndexOf(AlpLibrary.Helpers.StringHelper.DbYilKodu + Firma.AktifYil);
+                    if (i >= 0 && i == value.Length - 1 - Firma.AktifYil.Length)
                     {
                         _TableName = value.Substring(0, value.Length - 1 - Firma.AktifYil.Length);
 
@@ -642,7 +642,7 @@ namespace Telvenor.CeClass.RehberClasses
                     }
                 }
                 else
-                    LTemizle();
+                    ObjList = null;
             }
             else
                 LTemizle();
@@ -947,9 +947,10 @@ namespace Telvenor.CeClass.RehberClasses
             if (DbView)
             {
                 // This rewrites _SqlCommnd itself, so the year-coded text is what SelectSql and
-                // XmlKaydet see afterwards.
+                // XmlKaydet see afterwards. Codes already there are taken back first, so a second
+                // call leaves the text as the first one made it.
                 if (Firma.AktifYilKullan)
-                    _SqlCommnd = _SqlCommnd.Replace(AlpLibrary.Helpers.StringHelper.DbYilKodu, AlpLibrary.Helpers.StringHelper.DbYilKodu + Firma.AktifYil);
+                    _SqlCommnd = _SqlCommnd.Replace(AlpLibrary.Helpers.StringHelper.DbYilKodu + Firma.AktifYil, AlpLibrary.Helpers.StringHelper.DbYilKodu).Replace(AlpLibrary.Helpers.StringHelper.DbYilKodu, AlpLibrary.Helpers.StringHelper.DbYilKodu + Firma.AktifYil);
 
 
 
@@ -1009,6 +1010,7 @@ namespace Telvenor.CeClass.RehberClasses
             }
             // The dialog is modal, so DonusDegerleri is read after the user closes it.
             Yeni.ShowDialog();
+            Yeni.Dispose();
             return Yeni.DonusDegerleri;
         }
 
