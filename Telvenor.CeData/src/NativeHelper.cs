@@ -1,7 +1,7 @@
 namespace Interop
 {
 	/// <summary>
-	/// Placeholders for the string hider's calls: they return no text, so their callers still throw
+	/// Placeholder for the string hider's call: it returns no text, so its callers still throw
 	/// their exceptions.
 	/// </summary>
 	internal partial class NativeHelper
@@ -9,11 +9,6 @@ namespace Interop
 		internal static string GetString(int index)
 		{
 			return null;
-		}
-
-		internal static string GiBCtdJyJ3(int index)
-		{
-			return GetString(index);
 		}
 	}
 }

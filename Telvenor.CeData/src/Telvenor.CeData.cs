@@ -383,7 +383,7 @@ namespace Telvenor.CeData
             if (IndexKontrol(Index))
                 return liste[Index];
             else
-                throw new Exception(Interop.NativeHelper.GiBCtdJyJ3(0));
+                throw new Exception(Interop.NativeHelper.GetString(0));
         }
 
         /// <summary>
@@ -396,7 +396,7 @@ namespace Telvenor.CeData
             if (IndexKontrol(index))
                 return liste[index];
             else
-                throw new Exception(Interop.NativeHelper.GiBCtdJyJ3(0));
+                throw new Exception(Interop.NativeHelper.GetString(0));
         }
 
         /// <summary>
@@ -411,7 +411,7 @@ namespace Telvenor.CeData
             if (IndexKontrol(index))
                 return liste[index];
             else
-                throw new Exception(Interop.NativeHelper.GiBCtdJyJ3(0));
+                throw new Exception(Interop.NativeHelper.GetString(0));
         }
 
         /// <summary>
@@ -564,14 +564,14 @@ namespace Telvenor.CeData
             {
 
                 if (liste == null)
-                    throw new Exception(Interop.NativeHelper.GiBCtdJyJ3(102));
+                    throw new Exception(Interop.NativeHelper.GetString(102));
                 if (Number >= 0)
                     if (liste.Length > Number)
                         return true;
                     else
-                        throw new Exception(Interop.NativeHelper.GiBCtdJyJ3(208));
+                        throw new Exception(Interop.NativeHelper.GetString(208));
                 else
-                    throw new Exception(Interop.NativeHelper.GiBCtdJyJ3(208));
+                    throw new Exception(Interop.NativeHelper.GetString(208));
             }
             catch (DataException dex)
             {
