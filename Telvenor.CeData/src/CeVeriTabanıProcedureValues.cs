@@ -8,7 +8,7 @@ namespace Telvenor.CeData
 	
 	public class CeVeriTabanıProcedureValues
 	{
-        bool m_BaglantiyiAcKapa = false;
+        bool m_IslemdenSonraTemizle = false;
         string m_ProcedureIsmi;
         CeVeriTabanıProcedureParam[] Parametreler;
 
@@ -18,18 +18,18 @@ namespace Telvenor.CeData
 
             // The constructor turns the flag on, so İşlemdenSonraTemizle starts as true even
             // though the field initializer says false.
-            this.m_BaglantiyiAcKapa = true;
+            this.m_IslemdenSonraTemizle = true;
         }
 		
 		public bool İşlemdenSonraTemizle
 		{
 			get
 			{
-				return this.m_BaglantiyiAcKapa;
+				return this.m_IslemdenSonraTemizle;
 			}
 			set
 			{
-				this.m_BaglantiyiAcKapa = value;
+				this.m_IslemdenSonraTemizle = value;
 			}
 		}
 		
@@ -86,14 +86,14 @@ namespace Telvenor.CeData
 							// Direction and Value, so this relies on each name appearing once in
 							// the list.
 							locCommand.Parameters.Add(this.Parametreler[At].ParametreAdı, this.Parametreler[At].ParametreTipi, this.Parametreler[At].ParametreUzunlugu);
-							((System.Data.Common.DbParameter)locCommand.Parameters[this.Parametreler[At].ParametreAdı]).Direction = this.Parametreler[At].DegerDirection;
-							((System.Data.Common.DbParameter)locCommand.Parameters[this.Parametreler[At].ParametreAdı]).Value = this.Parametreler[At].ParametreDeğeri;
+							locCommand.Parameters[this.Parametreler[At].ParametreAdı].Direction = this.Parametreler[At].DegerDirection;
+							locCommand.Parameters[this.Parametreler[At].ParametreAdı].Value = this.Parametreler[At].ParametreDeğeri;
 						}
 						else
 						{
 							locCommand.Parameters.Add(this.Parametreler[At].ParametreAdı, this.Parametreler[At].ParametreTipi);
-							((System.Data.Common.DbParameter)locCommand.Parameters[this.Parametreler[At].ParametreAdı]).Direction = this.Parametreler[At].DegerDirection;
-							((System.Data.Common.DbParameter)locCommand.Parameters[this.Parametreler[At].ParametreAdı]).Value = this.Parametreler[At].ParametreDeğeri;
+							locCommand.Parameters[this.Parametreler[At].ParametreAdı].Direction = this.Parametreler[At].DegerDirection;
+							locCommand.Parameters[this.Parametreler[At].ParametreAdı].Value = this.Parametreler[At].ParametreDeğeri;
 						}
 					}
 				}
@@ -133,14 +133,14 @@ namespace Telvenor.CeData
 						if (this.Parametreler[At].ParametreUzunlugu > 0)
 						{
 							locCommand.Parameters.Add(this.Parametreler[At].ParametreAdı, this.Parametreler[At].ParametreTipi, this.Parametreler[At].ParametreUzunlugu);
-							((System.Data.Common.DbParameter)locCommand.Parameters[this.Parametreler[At].ParametreAdı]).Direction = this.Parametreler[At].DegerDirection;
-							((System.Data.Common.DbParameter)locCommand.Parameters[this.Parametreler[At].ParametreAdı]).Value = this.Parametreler[At].ParametreDeğeri;
+							locCommand.Parameters[this.Parametreler[At].ParametreAdı].Direction = this.Parametreler[At].DegerDirection;
+							locCommand.Parameters[this.Parametreler[At].ParametreAdı].Value = this.Parametreler[At].ParametreDeğeri;
 						}
 						else
 						{
 							locCommand.Parameters.Add(this.Parametreler[At].ParametreAdı, this.Parametreler[At].ParametreTipi);
-							((System.Data.Common.DbParameter)locCommand.Parameters[this.Parametreler[At].ParametreAdı]).Direction = this.Parametreler[At].DegerDirection;
-							((System.Data.Common.DbParameter)locCommand.Parameters[this.Parametreler[At].ParametreAdı]).Value = this.Parametreler[At].ParametreDeğeri;
+							locCommand.Parameters[this.Parametreler[At].ParametreAdı].Direction = this.Parametreler[At].DegerDirection;
+							locCommand.Parameters[this.Parametreler[At].ParametreAdı].Value = this.Parametreler[At].ParametreDeğeri;
 						}
 
 						At = (At + 1);
@@ -206,7 +206,7 @@ namespace Telvenor.CeData
 			try
 			{
 				this.Parametreler = null;
-				this.m_BaglantiyiAcKapa = true;
+				this.m_IslemdenSonraTemizle = true;
 				this.Procedureİsmi = "";
 			}
 			catch (System.Data.DataException exd)
@@ -421,9 +421,7 @@ namespace Telvenor.CeData
 		{
 			// An unknown name makes IndexBul return -1, which KontrolParametre rejects with an
 			// exception, so nothing is removed.
-			int ParamIndex = this.IndexBul(ParametreAdı);
-
-			this.ParametreSil(ParamIndex);
+			this.ParametreSil(this.IndexBul(ParametreAdı));
 		}
 		
 		/// <summary>
@@ -477,8 +475,6 @@ namespace Telvenor.CeData
 		{
 			try
 			{
-				System.Data.SqlServerCe.SqlCeCommand locCommand;
-				locCommand = DegisCommand;
 				if (this.ParametrelerAdet > 0)
 				{
 					int At = 0;
@@ -487,22 +483,22 @@ namespace Telvenor.CeData
 					{
 						if (this.Parametreler[At].ParametreUzunlugu > 0)
 						{
-							locCommand.Parameters.Add(this.Parametreler[At].ParametreAdı, this.Parametreler[At].ParametreTipi, this.Parametreler[At].ParametreUzunlugu);
-							((System.Data.Common.DbParameter)locCommand.Parameters[this.Parametreler[At].ParametreAdı]).Direction = this.Parametreler[At].DegerDirection;
-							((System.Data.Common.DbParameter)locCommand.Parameters[this.Parametreler[At].ParametreAdı]).Value = this.Parametreler[At].ParametreDeğeri;
+							DegisCommand.Parameters.Add(this.Parametreler[At].ParametreAdı, this.Parametreler[At].ParametreTipi, this.Parametreler[At].ParametreUzunlugu);
+							DegisCommand.Parameters[this.Parametreler[At].ParametreAdı].Direction = this.Parametreler[At].DegerDirection;
+							DegisCommand.Parameters[this.Parametreler[At].ParametreAdı].Value = this.Parametreler[At].ParametreDeğeri;
 						}
 						else
 						{
-							locCommand.Parameters.Add(this.Parametreler[At].ParametreAdı, this.Parametreler[At].ParametreTipi);
-							((System.Data.Common.DbParameter)locCommand.Parameters[this.Parametreler[At].ParametreAdı]).Direction = this.Parametreler[At].DegerDirection;
-							((System.Data.Common.DbParameter)locCommand.Parameters[this.Parametreler[At].ParametreAdı]).Value = this.Parametreler[At].ParametreDeğeri;
+							DegisCommand.Parameters.Add(this.Parametreler[At].ParametreAdı, this.Parametreler[At].ParametreTipi);
+							DegisCommand.Parameters[this.Parametreler[At].ParametreAdı].Direction = this.Parametreler[At].DegerDirection;
+							DegisCommand.Parameters[this.Parametreler[At].ParametreAdı].Value = this.Parametreler[At].ParametreDeğeri;
 						}
 
 						At = (At + 1);
 					}
 				}
 				
-				return locCommand;
+				return DegisCommand;
 			}
 			catch (System.Data.DataException exd)
 			{

@@ -643,8 +643,7 @@ namespace Telvenor.CeData
         public void ParametreSil(string ParametreAdı)
         {
             // An unknown name gives -1, which IndexKontrol rejects by throwing.
-            int Index = ParametreIndex(ParametreAdı);
-            ParametreSil(Index);
+            ParametreSil(ParametreIndex(ParametreAdı));
         }
 
         /// <summary>
@@ -700,8 +699,6 @@ namespace Telvenor.CeData
                 // No copy is made: parameters are added to the caller's command, and the same
                 // instance is returned. Parameters already on the command are kept, and the list
                 // is appended after them.
-                SqlCommand sqlCommand = DegisCommand;
-
                 if (ParametrelerAdet > 0)
                 {
                     for (int i = 0; i < liste.Length; i++)
@@ -710,20 +707,20 @@ namespace Telvenor.CeData
                         // positive length is passed on.
                         if (liste[i].ParametreUzunlugu > 0)
                         {
-                            sqlCommand.Parameters.Add(liste[i].ParametreAdı, liste[i].ParametreTipi, liste[i].ParametreUzunlugu);
-                            sqlCommand.Parameters[liste[i].ParametreAdı].Direction = liste[i].DegerDirection;
-                            sqlCommand.Parameters[liste[i].ParametreAdı].Value = liste[i].ParametreDeğeri;
+                            DegisCommand.Parameters.Add(liste[i].ParametreAdı, liste[i].ParametreTipi, liste[i].ParametreUzunlugu);
+                            DegisCommand.Parameters[liste[i].ParametreAdı].Direction = liste[i].DegerDirection;
+                            DegisCommand.Parameters[liste[i].ParametreAdı].Value = liste[i].ParametreDeğeri;
                         }
                         else
                         {
-                            sqlCommand.Parameters.Add(liste[i].ParametreAdı, liste[i].ParametreTipi);
-                            sqlCommand.Parameters[liste[i].ParametreAdı].Direction = liste[i].DegerDirection;
-                            sqlCommand.Parameters[liste[i].ParametreAdı].Value = liste[i].ParametreDeğeri;
+                            DegisCommand.Parameters.Add(liste[i].ParametreAdı, liste[i].ParametreTipi);
+                            DegisCommand.Parameters[liste[i].ParametreAdı].Direction = liste[i].DegerDirection;
+                            DegisCommand.Parameters[liste[i].ParametreAdı].Value = liste[i].ParametreDeğeri;
 
                         }
                     }
                 }
-                return sqlCommand;
+                return DegisCommand;
             }
             catch (DataException dex)
             {
