@@ -63,7 +63,7 @@ namespace Telvenor.CeData
                 // The handler is attached before Ac so that opening raises the state events. No
                 // outside subscriber can be attached before the constructor returns, so only an
                 // override of OnBaglantıSağlandı sees this first open.
-                sqlConn.StateChange += new StateChangeEventHandler(BaglantıDehez);
+                sqlConn.StateChange += new StateChangeEventHandler(BaglantıDurumuDegisti);
                 if (Baglan) this.Ac();
                 Pro = new CeVeriTabanıProcedureValues();
                 this.ConnectionString = Con;
@@ -87,7 +87,7 @@ namespace Telvenor.CeData
             try
             {
                 sqlConn = new SqlCeConnection(Con);
-                sqlConn.StateChange += new StateChangeEventHandler(BaglantıDehez);
+                sqlConn.StateChange += new StateChangeEventHandler(BaglantıDurumuDegisti);
                 Pro = new CeVeriTabanıProcedureValues();
                 this.ConnectionString = Con;
             }
@@ -104,7 +104,7 @@ namespace Telvenor.CeData
                 // No connection string is set and _ConnectionString stays null. The engine,
                 // adapter and file methods that read ConnectionString need it assigned first.
                 sqlConn = new SqlCeConnection();
-                sqlConn.StateChange += new StateChangeEventHandler(BaglantıDehez);
+                sqlConn.StateChange += new StateChangeEventHandler(BaglantıDurumuDegisti);
                 Pro = new CeVeriTabanıProcedureValues();
             }
             catch (DataException ex)
@@ -201,9 +201,9 @@ namespace Telvenor.CeData
         /// OnBaglan eventini tetikleyen metod
         /// </summary>
         /// <param name="e">StateChangeEventArgs</param>
-        private void BaglantıDehez(object e, StateChangeEventArgs i)
+        private void BaglantıDurumuDegisti(object sender, StateChangeEventArgs e)
         {
-            this.OnBaglantıSağlandı(i);
+            this.OnBaglantıSağlandı(e);
         }
         /// <summary>
         /// OnBaglan eventini tetikleyen method
@@ -651,11 +651,11 @@ namespace Telvenor.CeData
                 if (this.IslemTamamlandı != null) IslemTamamlandı(null, null);
                 // IslemTamamlandı has already fired before the rows are copied. If the copy fails,
                 // subscribers see a completed event and then HataOlustu.
-                DataTable _Message = AlpConvert.ReaderToDataTable(_sqlRead,TrCevir); //Çıktıyı datatable a geçir
+                DataTable _Tablo = AlpConvert.ReaderToDataTable(_sqlRead,TrCevir); //Çıktıyı datatable a geçir
                 _sqlRead.Close(); //Kapat
                 _sqlRead.Dispose();
                 sqlComm.Dispose();
-                return _Message; //Datatable Ver
+                return _Tablo; //Datatable Ver
             }
             catch (System.Data.SqlClient.SqlException ex)
             {
@@ -698,9 +698,9 @@ namespace Telvenor.CeData
                 if (Pro.İşlemdenSonraTemizle) Pro.ClassTemizle();
                 if (this.IslemTamamlandı != null) IslemTamamlandı(null, null);
                 // The reader is closed, but the connection it used stays open.
-                DataTable _Message = AlpConvert.ReaderToDataTable(_sqlRead); //Çıktıyı datatable a geçir
+                DataTable _Tablo = AlpConvert.ReaderToDataTable(_sqlRead); //Çıktıyı datatable a geçir
                 _sqlRead.Close(); //Kapat
-                return _Message; //Datatable Ver
+                return _Tablo; //Datatable Ver
             }
             catch (DataException ex)
             {
@@ -737,10 +737,10 @@ namespace Telvenor.CeData
                 SqlCeDataReader _sqlRead = sqlComm.ExecuteReader(); //Çalıştır
                 if (Pro.İşlemdenSonraTemizle) Pro.ClassTemizle();
                 if (this.IslemTamamlandı != null) IslemTamamlandı(null, null);
-                DataTable _Message = AlpConvert.ReaderToDataTable(_sqlRead); //Çıktıyı datatable a geçir
+                DataTable _Tablo = AlpConvert.ReaderToDataTable(_sqlRead); //Çıktıyı datatable a geçir
                 _sqlRead.Close(); //Kapat
                 // Any returned row counts as found; duplicates still give true.
-                if (_Message.Rows.Count > 0) return true;
+                if (_Tablo.Rows.Count > 0) return true;
                 else return false;
             }
             catch (DataException ex)
@@ -779,9 +779,9 @@ namespace Telvenor.CeData
                 SqlCeDataReader _sqlRead = sqlComm.ExecuteReader(); //Çalıştır
                 if (Pro.İşlemdenSonraTemizle) Pro.ClassTemizle();
                 if (this.IslemTamamlandı != null) IslemTamamlandı(null, null);
-                DataTable _Message = AlpConvert.ReaderToDataTable(_sqlRead); //Çıktıyı datatable a geçir
+                DataTable _Tablo = AlpConvert.ReaderToDataTable(_sqlRead); //Çıktıyı datatable a geçir
                 _sqlRead.Close(); //Kapat
-                if (_Message.Rows.Count > 0) return true;
+                if (_Tablo.Rows.Count > 0) return true;
                 else return false;
             }
             catch (DataException ex)
@@ -822,9 +822,9 @@ namespace Telvenor.CeData
                 SqlCeDataReader _sqlRead = sqlComm.ExecuteReader(); //Çalıştır
                 if (Pro.İşlemdenSonraTemizle) Pro.ClassTemizle();
                 if (this.IslemTamamlandı != null) IslemTamamlandı(null, null);
-                DataTable _Message = AlpConvert.ReaderToDataTable(_sqlRead); //Çıktıyı datatable a geçir
+                DataTable _Tablo = AlpConvert.ReaderToDataTable(_sqlRead); //Çıktıyı datatable a geçir
                 _sqlRead.Close(); //Kapat
-                if (_Message.Rows.Count > 0) return true;
+                if (_Tablo.Rows.Count > 0) return true;
                 else return false;
             }
             catch (DataException ex)
@@ -861,9 +861,9 @@ namespace Telvenor.CeData
                 SqlCeDataReader _sqlRead = sqlComm.ExecuteReader(); //Çalıştır
                 if (Pro.İşlemdenSonraTemizle) Pro.ClassTemizle();
                 if (this.IslemTamamlandı != null) IslemTamamlandı(null, null);
-                DataTable _Message = AlpConvert.ReaderToDataTable(_sqlRead); //Çıktıyı datatable a geçir
+                DataTable _Tablo = AlpConvert.ReaderToDataTable(_sqlRead); //Çıktıyı datatable a geçir
                 _sqlRead.Close(); //Kapat
-                return _Message;
+                return _Tablo;
             }
             catch (DataException ex)
             {
@@ -1041,12 +1041,10 @@ namespace Telvenor.CeData
                     DataTable[] _Dt = new DataTable[SqlCommand.Length];
                     for (Int32 i = 0; i < SqlCommand.Length; i++)
                     {
-                        DataTable _NewDt = new DataTable();
                         // Each element runs through TableDataSource, so IslemBasladı and
                         // IslemTamamlandı fire once per query. The connection is left open
                         // afterwards because those readers don't use CloseConnection.
-                        _NewDt = AlpConvert.ReaderToDataTable(this.TableDataSource(SqlCommand[i]));
-                        _Dt[i] = _NewDt;
+                        _Dt[i] = AlpConvert.ReaderToDataTable(this.TableDataSource(SqlCommand[i]));
                     }
                     return _Dt;
                 }
@@ -1182,8 +1180,7 @@ namespace Telvenor.CeData
             {
                 // The reader from TableProcedureDataSource is handed straight to the converter. No
                 // CloseConnection was requested, so sqlConn stays open afterwards.
-                DataTable _Message = AlpConvert.ReaderToDataTable(this.TableProcedureDataSource(ProcedureName)); //Çıktıyı datatable a geçir
-                return _Message; //Datatable Ver
+                return AlpConvert.ReaderToDataTable(this.TableProcedureDataSource(ProcedureName)); //Çıktıyı datatable a geçir
             }
             catch (DataException ex)
             {
@@ -1214,9 +1211,7 @@ namespace Telvenor.CeData
                     DataTable[] _Dt = new DataTable[ProcedureName.Length];
                     for (Int32 i = 0; i < ProcedureName.Length; i++)
                     {
-                        DataTable _NewDt = new DataTable();
-                        _NewDt = AlpConvert.ReaderToDataTable(TableProcedureDataSource(ProcedureName[i]));
-                        _Dt[i] = _NewDt;
+                        _Dt[i] = AlpConvert.ReaderToDataTable(TableProcedureDataSource(ProcedureName[i]));
                     }
                     return _Dt;
                 }
