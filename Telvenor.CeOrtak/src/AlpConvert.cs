@@ -95,7 +95,7 @@ namespace Telvenor.CeOrtak
 
                 // Force the taskbar to display again
 
-                bool Result = ShowWindow(taskBarHandle, 1);
+                ShowWindow(taskBarHandle, 1);
             }
             catch (Exception ex)
             {
@@ -136,11 +136,9 @@ namespace Telvenor.CeOrtak
                     taskBarHandle = FindWindow(ref CeTaskBar, ref WindowName);
 
                     // Hide the taskbar
-                    bool Result = ShowWindow(taskBarHandle, 0);
+                    ShowWindow(taskBarHandle, 0);
 
-                    Size TenLeeUv = new Size(600, 500);
-
-                    ((Control)objForm).Size = TenLeeUv;
+                    objForm.Size = new Size(600, 500);
                 }
 
 
@@ -544,8 +542,7 @@ namespace Telvenor.CeOrtak
 
                 // A Bitmap built from a stream keeps reading from it for its whole life, so the
                 // stream must stay open while the image is in use.
-                Image newImage = new Bitmap(str);
-                return newImage;
+                return new Bitmap(str);
 
 
             }
@@ -1062,15 +1059,13 @@ namespace Telvenor.CeOrtak
             if (Destination.GetType() != Source.GetType())
                 throw new ArgumentException("Arguments are not of same type.");
 
-            PropertyInfo oPropInfo = null;
             PropertyInfo[] CollProp = Source.GetType().GetProperties();
             // Public properties with both a getter and a setter are copied, with values assigned
             // as they are. Reference-type properties therefore end up shared between the two
             // objects. A public indexer with get and set makes GetValue throw, since no index is
             // passed.
-            foreach (PropertyInfo oReusableProperty in CollProp)
+            foreach (PropertyInfo oPropInfo in CollProp)
             {
-                oPropInfo = oReusableProperty;
                 if (oPropInfo.CanRead && oPropInfo.CanWrite)
                     oPropInfo.SetValue(Destination, oPropInfo.GetValue(Source, null), null);
 
@@ -1180,10 +1175,10 @@ namespace Telvenor.CeOrtak
 
         public static string YCevir(int Value)
         {
-            string[] xx = new string[25];
-            string[] BirElliDokuz = { "", "Bir", "Iki", "Uc", "Dort", "Bes", "Alti", "Yedi", "Sekiz", "Dokuz" };
-            string[] BinYirmiBes = { "", "On", "Yirmi", "Otuz", "Kirk", "Elli", "Altmis", "Yetmis", "Seksen", "Doksan" };
-            string[] Dogru = { "", "Bin", "Milyon", "Milyar", "Yüz", "" };
+            string[] Rakamlar = new string[25];
+            string[] Birler = { "", "Bir", "Iki", "Uc", "Dort", "Bes", "Alti", "Yedi", "Sekiz", "Dokuz" };
+            string[] Onlar = { "", "On", "Yirmi", "Otuz", "Kirk", "Elli", "Altmis", "Yetmis", "Seksen", "Doksan" };
+            string[] Katlar = { "", "Bin", "Milyon", "Milyar", "Yüz", "" };
 
             string Str = "";
             string Sonuc = "";
@@ -1192,13 +1187,13 @@ namespace Telvenor.CeOrtak
             int k = 0;
             int ct = 0;
 
-            // Digits are stored least significant first in xx, and its 25 slots cover any int.
+            // Digits are stored least significant first in Rakamlar, and its 25 slots cover any int.
             string s = Value.ToString();
             c = s.Length;
             z = c;
             while (z >= 1)
             {
-                xx[k] = s.Substring(z - 1, 1);
+                Rakamlar[k] = s.Substring(z - 1, 1);
                 k++;
                 z--;
             }
@@ -1211,25 +1206,25 @@ namespace Telvenor.CeOrtak
                 // gets its word (Bin, Milyon, Milyar) only when one of them is not zero, and a thousands
                 // group of exactly one is just "Bin".
                 k = z % 3;
-                ct = int.Parse(xx[z - 1]);
+                ct = int.Parse(Rakamlar[z - 1]);
                 Str = "";
                 switch (k)
                 {
                     case 1:
-                        Str = BirElliDokuz[ct] + (Value / (int)Math.Pow(10, z - 1) % 1000 != 0 ? Dogru[z / 3] : "");
-                        if ((Value / 1000 % 1000 == 1) && (Str == "Bir" + Dogru[1]))
-                            Str = Dogru[1];
+                        Str = Birler[ct] + (Value / (int)Math.Pow(10, z - 1) % 1000 != 0 ? Katlar[z / 3] : "");
+                        if ((Value / 1000 % 1000 == 1) && (Str == "Bir" + Katlar[1]))
+                            Str = Katlar[1];
 
                         break;
                     case 2:
-                        Str = BinYirmiBes[ct];
+                        Str = Onlar[ct];
                         break;
                     case 0:
                         if (ct == 0)
                             Str = "";
                         else if (ct == 1)
-                            Str = Dogru[4];
-                        else Str = BirElliDokuz[ct] + Dogru[4];
+                            Str = Katlar[4];
+                        else Str = Birler[ct] + Katlar[4];
                         break;
                 }
                 Sonuc = Str + Sonuc;
@@ -1239,9 +1234,9 @@ namespace Telvenor.CeOrtak
                 Sonuc = "";
             else
             {
-                Sonuc.Replace(Dogru[1], "");
-                Sonuc.Replace(Dogru[3], "");
-                Sonuc.Replace(Dogru[2], "");
+                Sonuc.Replace(Katlar[1], "");
+                Sonuc.Replace(Katlar[3], "");
+                Sonuc.Replace(Katlar[2], "");
             }
             return Sonuc;
         }
