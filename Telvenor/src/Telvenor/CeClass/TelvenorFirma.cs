@@ -45,9 +45,9 @@ namespace Telvenor.CeClass
         public string DosyaYolu;
         //End public
         private CeVeriTabanı veriTabaniCe;
-        private VeriTabanı pPS8eC5SS;
-        private VeriTabanı lLUNPpaey;
-        private VeriTabanı Li49aFrCq;
+        private VeriTabanı veriTabaniNetsisSirket;
+        private VeriTabanı veriTabaniNetsis;
+        private VeriTabanı veriTabani;
         //Bağlantı için
         private string netsisDatabaseAdi;
         private bool kullaniciAdmin;
@@ -215,17 +215,17 @@ namespace Telvenor.CeClass
         }
         public VeriTabanı DatabaseNetsisSirketIslemleri
         {
-            get { return pPS8eC5SS; }
+            get { return veriTabaniNetsisSirket; }
         }
         public VeriTabanı DatabaseNetsisIslemleri
         {
-            get { return lLUNPpaey; }
+            get { return veriTabaniNetsis; }
         }
         public VeriTabanı DatabaseIslemleri
         {
             // This stays null until VerTabaniSqlAc runs, and OncekiYilFirmaDatabase, Guncelmi,
             // GuncellemeLoguYaz and Online mode all use it.
-            get { return Li49aFrCq; }
+            get { return veriTabani; }
         }
         public CeVeriTabanı DatabaseIslemleriCe
         {
@@ -319,7 +319,7 @@ namespace Telvenor.CeClass
                     // Every database except the system ones and NetsisDestek is tried as a
                     // company. Databases without the branch table drop out below.
                     Sql = "SELECT Name name FROM sys.databases WHERE name NOT IN ('master', 'tempdb', 'NetsisDestek', 'model', 'msdb')";
-                    DataTable LogoCenter = this.lLUNPpaey.TableDataTable(Sql);
+                    DataTable LogoCenter = this.veriTabaniNetsis.TableDataTable(Sql);
                     if (LogoCenter.Rows.Count > 0)
                     {
                         // The list is cleared only when the server returns at least one database.
@@ -338,7 +338,7 @@ namespace Telvenor.CeClass
                                 // not at one chosen by the caller.
                                 this.VerTabaniNetsisSirketSqlAc(LogoCenter.Rows[i]["name"].ToString());
                                 Sql = "SELECT logo.NAME logoname ,LN_Nr numbers,Kaynak logosubenr FROM dbo.L_CAPIDIV logo order by LN_Nr";
-                                DataTable LogoSubeler = this.pPS8eC5SS.TableDataTable(Sql);
+                                DataTable LogoSubeler = this.veriTabaniNetsisSirket.TableDataTable(Sql);
                                 // A database whose branch query returns no rows is never added to
                                 // the list.
                                 if (LogoSubeler.Rows.Count > 0)
@@ -538,7 +538,7 @@ namespace Telvenor.CeClass
                 this.netsisDatabaseAdi = Sirket;
                 netsisSirketAcik = true;
                 // No Ac call is made here, unlike VerTabaniSqlAc.
-                this.pPS8eC5SS = new VeriTabanı(this.NetsisSirketDataConnection);
+                this.veriTabaniNetsisSirket = new VeriTabanı(this.NetsisSirketDataConnection);
             }
             catch (Exception Hata)
             {
@@ -550,7 +550,7 @@ namespace Telvenor.CeClass
             try
             {
                 // The support database is only constructed here, not opened.
-                lLUNPpaey = new VeriTabanı(this.NetsisDataConnection);
+                veriTabaniNetsis = new VeriTabanı(this.NetsisDataConnection);
                 netsisAcik = true;
             }
             catch (Exception Hata)
@@ -563,8 +563,8 @@ namespace Telvenor.CeClass
         {
             try
             {
-                Li49aFrCq = new VeriTabanı(this.Connection);
-                Li49aFrCq.Ac();
+                veriTabani = new VeriTabanı(this.Connection);
+                veriTabani.Ac();
                 // The flag is set only once Ac has opened the connection.
                 veriServerAcik = true;
             }
