@@ -81,7 +81,7 @@ namespace Telvenor.CeClass
         /// <summary>
         /// Class tablosunun değiştiren kişisi
         /// </summary>
-        private string DegiskenKullanici;
+        private string degisenKullanici;
         /// <summary>
         /// Class Tablosunun Değiştiği Tarih
         /// </summary>
@@ -203,7 +203,7 @@ namespace Telvenor.CeClass
        /// </summary>
         public string DegistirenKullanici
         {
-            get { return DegiskenKullanici; }
+            get { return degisenKullanici; }
         }
        /// <summary>
        /// Değiştirme Tarihi GetterSetter 
@@ -270,7 +270,7 @@ namespace Telvenor.CeClass
             get
             {
                 if (yilclass && Firma.AktifYilKullan)
-                    return ilkTable + "_" + Firma.AktifYil;
+                    return ilkTable + AlpLibrary.Helpers.StringHelper.DbYilKodu + Firma.AktifYil;
                 else
                     return ilkTable;
             }
@@ -278,7 +278,7 @@ namespace Telvenor.CeClass
             {
                 if (yilclass && Firma.AktifYilKullan)
                 {
-                    int pos = value.LastIndexOf("_" + Firma.AktifYil);
+                    int pos = value.LastIndexOf(AlpLibrary.Helpers.StringHelper.DbYilKodu + Firma.AktifYil);
                     if (pos >= 0 && pos == value.Length - 1 - Firma.AktifYil.Length)
                     {
                         ilkTable = value.Substring(0, value.Length - 1 - Firma.AktifYil.Length);
@@ -1666,7 +1666,7 @@ namespace Telvenor.CeClass
                     #region Kullanıcı Eksiltme
                     this.yaratankullanici = "";
                     this.yaratanTarih = System.DateTime.Now;
-                    this.DegiskenKullanici = "";
+                    this.degisenKullanici = "";
                     this.degisenTarih = System.DateTime.Now;
                     if (KullanıcıTakibi)
                     {
@@ -1678,7 +1678,7 @@ namespace Telvenor.CeClass
                                 yaratanTarih = System.DateTime.Parse(dt.Rows[0]["YaratanTarih"].ToString());
 
                         if (dt.Columns.IndexOf("DegisenKullanici") >= 0)
-                            DegiskenKullanici = dt.Rows[0]["DegisenKullanici"].ToString();
+                            degisenKullanici = dt.Rows[0]["DegisenKullanici"].ToString();
 
                         if (dt.Columns.IndexOf("DegisenTarih") >= 0)
                             if (dt.Rows[0]["DegisenTarih"].ToString() != "")
@@ -1776,7 +1776,7 @@ namespace Telvenor.CeClass
                     #region Kullanıcı Eksiltme
                     yaratankullanici = "";
                     yaratanTarih = System.DateTime.Now;
-                    DegiskenKullanici = "";
+                    degisenKullanici = "";
                     degisenTarih = System.DateTime.Now;
                     if (KullanıcıTakibi)
                     {
@@ -1788,7 +1788,7 @@ namespace Telvenor.CeClass
                                 yaratanTarih = System.DateTime.Parse(dt.Rows[0]["YaratanTarih"].ToString());
 
                         if (dt.Columns.IndexOf("DegisenKullanici") >= 0)
-                            DegiskenKullanici = dt.Rows[0]["DegisenKullanici"].ToString();
+                            degisenKullanici = dt.Rows[0]["DegisenKullanici"].ToString();
 
                         if (dt.Columns.IndexOf("DegisenTarih") >= 0)
                             if (dt.Rows[0]["DegisenTarih"].ToString() != "")
@@ -1895,7 +1895,7 @@ namespace Telvenor.CeClass
             }
             yaratankullanici = "";
             yaratanTarih = System.DateTime.Now;
-            DegiskenKullanici = "";
+            degisenKullanici = "";
             degisenTarih = System.DateTime.Now;
         }
 
@@ -2365,24 +2365,24 @@ namespace Telvenor.CeClass
 
         public double MaxDeger(string DbColumnName)
         {
-            string bbmb = "";
-            bbmb = "SELECT MAX(" + DbColumnName + ") FROM " + DataBaseTableName;
+            string comm = "";
+            comm = "SELECT MAX(" + DbColumnName + ") FROM " + DataBaseTableName;
             DataTable dt = null;
             if (SqlHedef == SqlHedefTipi.Mobil)
             {
-                dt = Firma.DatabaseIslemleriCe.TableDataTable(bbmb);
+                dt = Firma.DatabaseIslemleriCe.TableDataTable(comm);
             }
             else if (SqlHedef == SqlHedefTipi.Server)
             {
-                dt = Firma.DatabaseIslemleri.TableDataTable(bbmb);
+                dt = Firma.DatabaseIslemleri.TableDataTable(comm);
             }
             else if (SqlHedef == SqlHedefTipi.MobilServer)
             {
-                dt = Firma.DatabaseIslemleriCe.TableDataTable(bbmb);
+                dt = Firma.DatabaseIslemleriCe.TableDataTable(comm);
             }
             else if (SqlHedef == SqlHedefTipi.ServerMobil)
             {
-                dt = Firma.DatabaseIslemleri.TableDataTable(bbmb);
+                dt = Firma.DatabaseIslemleri.TableDataTable(comm);
             }
             if (dt.Rows.Count > 0)
             {
@@ -2403,27 +2403,27 @@ namespace Telvenor.CeClass
         }
         public string SonDeger(string DbColumnName, string Kisit)
         {
-            string bbmb = "";
-            bbmb = "SELECT MAX(" + DbColumnName + ") FROM " + DataBaseTableName;
+            string comm = "";
+            comm = "SELECT MAX(" + DbColumnName + ") FROM " + DataBaseTableName;
             if (Kisit != "")
-                bbmb += " WHERE " + Kisit;
+                comm += " WHERE " + Kisit;
 
             DataTable dt = null;
             if (SqlHedef == SqlHedefTipi.Mobil)
             {
-                dt = Firma.DatabaseIslemleriCe.TableDataTable(bbmb);
+                dt = Firma.DatabaseIslemleriCe.TableDataTable(comm);
             }
             else if (SqlHedef == SqlHedefTipi.Server)
             {
-                dt = Firma.DatabaseIslemleri.TableDataTable(bbmb);
+                dt = Firma.DatabaseIslemleri.TableDataTable(comm);
             }
             else if (SqlHedef == SqlHedefTipi.MobilServer)
             {
-                dt = Firma.DatabaseIslemleriCe.TableDataTable(bbmb);
+                dt = Firma.DatabaseIslemleriCe.TableDataTable(comm);
             }
             else if (SqlHedef == SqlHedefTipi.ServerMobil)
             {
-                dt = Firma.DatabaseIslemleri.TableDataTable(bbmb);
+                dt = Firma.DatabaseIslemleri.TableDataTable(comm);
             }
             if (dt.Rows.Count > 0)
                 return dt.Rows[0][0].ToString();
@@ -2434,27 +2434,27 @@ namespace Telvenor.CeClass
         }
         public string IlkDeger(string DbColumnName, string Kisit)
         {
-            string bbmb = "";
-            bbmb = "SELECT MIN(" + DbColumnName + ") FROM " + DataBaseTableName;
+            string comm = "";
+            comm = "SELECT MIN(" + DbColumnName + ") FROM " + DataBaseTableName;
             if (Kisit != "")
-                bbmb += " WHERE " + Kisit;
+                comm += " WHERE " + Kisit;
 
             DataTable dt = null;
             if (SqlHedef == SqlHedefTipi.Mobil)
             {
-                dt = Firma.DatabaseIslemleriCe.TableDataTable(bbmb);
+                dt = Firma.DatabaseIslemleriCe.TableDataTable(comm);
             }
             else if (SqlHedef == SqlHedefTipi.Server)
             {
-                dt = Firma.DatabaseIslemleri.TableDataTable(bbmb);
+                dt = Firma.DatabaseIslemleri.TableDataTable(comm);
             }
             else if (SqlHedef == SqlHedefTipi.MobilServer)
             {
-                dt = Firma.DatabaseIslemleriCe.TableDataTable(bbmb);
+                dt = Firma.DatabaseIslemleriCe.TableDataTable(comm);
             }
             else if (SqlHedef == SqlHedefTipi.ServerMobil)
             {
-                dt = Firma.DatabaseIslemleri.TableDataTable(bbmb);
+                dt = Firma.DatabaseIslemleri.TableDataTable(comm);
             }
             if (dt.Rows.Count > 0)
                 return dt.Rows[0][0].ToString();
@@ -2465,27 +2465,27 @@ namespace Telvenor.CeClass
         }
         public object ColumnDeger(string DbColumnName, string Kisit)
         {
-            string bbmb = "";
-            bbmb = "SELECT " + DbColumnName + " FROM " + DataBaseTableName;
+            string comm = "";
+            comm = "SELECT " + DbColumnName + " FROM " + DataBaseTableName;
             if (Kisit != "")
-                bbmb += " WHERE " + Kisit;
+                comm += " WHERE " + Kisit;
 
             DataTable dt = null;
             if (SqlHedef == SqlHedefTipi.Mobil)
             {
-                dt = Firma.DatabaseIslemleriCe.TableDataTable(bbmb);
+                dt = Firma.DatabaseIslemleriCe.TableDataTable(comm);
             }
             else if (SqlHedef == SqlHedefTipi.Server)
             {
-                dt = Firma.DatabaseIslemleri.TableDataTable(bbmb);
+                dt = Firma.DatabaseIslemleri.TableDataTable(comm);
             }
             else if (SqlHedef == SqlHedefTipi.MobilServer)
             {
-                dt = Firma.DatabaseIslemleriCe.TableDataTable(bbmb);
+                dt = Firma.DatabaseIslemleriCe.TableDataTable(comm);
             }
             else if (SqlHedef == SqlHedefTipi.ServerMobil)
             {
-                dt = Firma.DatabaseIslemleri.TableDataTable(bbmb);
+                dt = Firma.DatabaseIslemleri.TableDataTable(comm);
             }
             if (dt.Rows.Count > 0)
                 return dt.Rows[0][0];
@@ -2502,43 +2502,43 @@ namespace Telvenor.CeClass
         {
             get
             {
-                string bbmb = "";
+                string comm = "";
                 if (CtrlLen > 0)
                 {
                     for (int i = 0; i < CtrlLen; i++)
                     {
-                        bbmb = "SELECT COUNT(*) AS Sonuc FROM " + CtrlList[i].DataBaseTableName;
+                        comm = "SELECT COUNT(*) AS Sonuc FROM " + CtrlList[i].DataBaseTableName;
                         if (CtrlList[i].TableColumnName != "")
-                            bbmb += " WHERE " + CtrlList[i].TableColumnName;
+                            comm += " WHERE " + CtrlList[i].TableColumnName;
 
 
                         for (int t = 0; t < ObjLen; t++)
                         {
                             if (ObjList[t].ObjectTip == TelvenorObjectTip.Tarih)
-                                bbmb = bbmb.Replace("[" + ObjList[t].DataBaseColumnName + "]", " '" + SqlMetin(ObjList[t].ObjectValueString) + "' ");
+                                comm = comm.Replace("[" + ObjList[t].DataBaseColumnName + "]", " '" + SqlMetin(ObjList[t].ObjectValueString) + "' ");
                             else if (ObjList[t].ObjectTip == TelvenorObjectTip.Logical)
-                                bbmb = bbmb.Replace("[" + ObjList[t].DataBaseColumnName + "]", "'" + ObjList[t].ObjectValueLogical.ToString() + "'");
+                                comm = comm.Replace("[" + ObjList[t].DataBaseColumnName + "]", "'" + ObjList[t].ObjectValueLogical.ToString() + "'");
                             else if (ObjList[t].ObjectTip == TelvenorObjectTip.Sayısal)
-                                bbmb = bbmb.Replace("[" + ObjList[t].DataBaseColumnName + "]", "'" + ObjList[t].ObjectValueSayısal + "'");
+                                comm = comm.Replace("[" + ObjList[t].DataBaseColumnName + "]", "'" + ObjList[t].ObjectValueSayısal + "'");
 							else
-                                bbmb = bbmb.Replace("[" + ObjList[t].DataBaseColumnName + "]", "'" + ObjList[t].ObjectValueString.Replace("'", "''") + "'");
+                                comm = comm.Replace("[" + ObjList[t].DataBaseColumnName + "]", "'" + ObjList[t].ObjectValueString.Replace("'", "''") + "'");
                         }
                         DataTable dt = null;
                         if (SqlHedef == SqlHedefTipi.Mobil)
                         {
-                            dt = Firma.DatabaseIslemleriCe.TableDataTable(bbmb);
+                            dt = Firma.DatabaseIslemleriCe.TableDataTable(comm);
                         }
                         else if (SqlHedef == SqlHedefTipi.Server)
                         {
-                            dt = Firma.DatabaseIslemleri.TableDataTable(bbmb);
+                            dt = Firma.DatabaseIslemleri.TableDataTable(comm);
                         }
                         else if (SqlHedef == SqlHedefTipi.MobilServer)
                         {
-                            dt = Firma.DatabaseIslemleriCe.TableDataTable(bbmb);
+                            dt = Firma.DatabaseIslemleriCe.TableDataTable(comm);
                         }
                         else if (SqlHedef == SqlHedefTipi.ServerMobil)
                         {
-                            dt = Firma.DatabaseIslemleri.TableDataTable(bbmb);
+                            dt = Firma.DatabaseIslemleri.TableDataTable(comm);
                         }
                         if (dt.Rows.Count > 0)
                             if (dt.Rows[0]["Sonuc"] != null)

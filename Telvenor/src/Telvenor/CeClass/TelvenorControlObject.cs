@@ -29,7 +29,7 @@ namespace Telvenor.CeClass
                 // Needs both flags; the setter strips under the same test, so get then set
                 // round-trips.
                 if (YilKullanilsin && Firma.AktifYilKullan)
-                    return DbTableName + "_" + Firma.AktifYil;
+                    return DbTableName + AlpLibrary.Helpers.StringHelper.DbYilKodu + Firma.AktifYil;
                 else
                     return DbTableName;
 
@@ -38,11 +38,11 @@ namespace Telvenor.CeClass
             {
                 if (YilKullanilsin && Firma.AktifYilKullan)
                 {
-                    int h = value.LastIndexOf("_" + Firma.AktifYil);
+                    int h = value.LastIndexOf(AlpLibrary.Helpers.StringHelper.DbYilKodu + Firma.AktifYil);
                     if (h >= 0 && h == value.Length - 1 - Firma.AktifYil.Length)
                     {
-                        // Drops the last 1 + AktifYil.Length characters, matching the getter's "_"
-                        // + AktifYil; only a trailing match is cut, one in the middle stays.
+                        // Drops the last 1 + AktifYil.Length characters, matching the getter's
+                        // DbYilKodu + AktifYil; only a trailing match is cut, one in the middle stays.
                         DbTableName = value.Substring(0, value.Length - 1 - Firma.AktifYil.Length);
                     }
                     else
