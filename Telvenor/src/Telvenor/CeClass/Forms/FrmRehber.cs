@@ -162,7 +162,7 @@ namespace Telvenor.CeClass.Forms
 			this.lvRehberAlan.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.lvRehberAlan_KeyPress);
 			this.lvRehberAlan.KeyDown += new System.Windows.Forms.KeyEventHandler(this.lvRehberAlan_KeyDown);
 			// 
-			// FrmIrsaliyeListesi
+			// FrmRehber
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
@@ -176,11 +176,11 @@ namespace Telvenor.CeClass.Forms
 			this.Location = new System.Drawing.Point(0, 0);
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
-			this.Name = "FrmIrsaliyeListesi";
+			this.Name = "FrmRehber";
 			this.Text = "Rehber Seçimi";
 			this.TopMost = true;
 			this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-			this.Load += new System.EventHandler(this.FrmIrsaliyeListesi_Load);
+			this.Load += new System.EventHandler(this.FrmRehber_Load);
 			this.panel1.ResumeLayout(false);
 			this.panel2.ResumeLayout(false);
 			this.ResumeLayout(false);
@@ -223,7 +223,7 @@ namespace Telvenor.CeClass.Forms
 			}
 			if (cbKosulAlani.Items.Count > 0) cbKosulAlani.SelectedIndex = 0;
 			// When AcilisdaYukleme is true, the list is filled here without waiting for a search.
-			if (fRehberSınıfı.AcilisdaYukleme) TamamButon_Click();
+			if (fRehberSınıfı.AcilisdaYukleme) Listele();
 		}
 
 		public FrmRehber()
@@ -237,7 +237,7 @@ namespace Telvenor.CeClass.Forms
 		}
 
 
-		private void TamamButon_Click()
+		private void Listele()
 		{
 			try
 			{
@@ -321,10 +321,10 @@ namespace Telvenor.CeClass.Forms
 
 		private void KosulAraPB_Click(object sender, System.EventArgs e)
 		{
-			TamamButon_Click();
+			Listele();
 		}
 
-		private void FrmIrsaliyeListesi_Load(object sender, System.EventArgs e)
+		private void FrmRehber_Load(object sender, System.EventArgs e)
 		{
 		}
 
@@ -340,14 +340,14 @@ namespace Telvenor.CeClass.Forms
 							// so the caller must check DonusDegerleri for entries.
 							if (lvRehberAlan.FocusedItem != null)
 							{
-								RehberDonus Dvariable = new RehberDonus();
-								Dvariable.ColumnName = fRehberSınıfı.RehberObject(i).ColumnName;
-								Dvariable.DbCaptionName = fRehberSınıfı.RehberObject(i).DbCaptionName;
+								RehberDonus Donus = new RehberDonus();
+								Donus.ColumnName = fRehberSınıfı.RehberObject(i).ColumnName;
+								Donus.DbCaptionName = fRehberSınıfı.RehberObject(i).DbCaptionName;
 								// The definition index is used as the sub-item index, so list
 								// columns must come back in the same order as the RehberObject
 								// entries.
-								Dvariable.DonenDeger = lvRehberAlan.Items[lvRehberAlan.FocusedItem.Index].SubItems[i].Text;
-								fDonusDegerleri.DonusObjEkle(Dvariable);
+								Donus.DonenDeger = lvRehberAlan.Items[lvRehberAlan.FocusedItem.Index].SubItems[i].Text;
+								fDonusDegerleri.DonusObjEkle(Donus);
 							}
 						}
 					}
