@@ -391,7 +391,7 @@ namespace Telvenor.CeOrtak
             DataTable dt;
             DataColumn Column;
             DataRow Row;
-            ArrayList Ozellikler = new ArrayList();
+            ArrayList MetinKolonlari = new ArrayList();
             dt = new DataTable();
             for (int i = 0; i < SchameTable.Rows.Count; i++)
             {
@@ -404,7 +404,7 @@ namespace Telvenor.CeOrtak
                     if (dt.Columns.Contains(Column.ColumnName)) Column.ColumnName += i;
                     Column.DataType = (Type)SchameTable.Rows[i]["DataType"];
                     if (Column.DataType.ToString() == "System.String")
-                        Ozellikler.Add(i);
+                        MetinKolonlari.Add(i);
                     Column.AllowDBNull = true;
                     dt.Columns.Add(Column);
                 }
@@ -426,7 +426,7 @@ namespace Telvenor.CeOrtak
                         // such a column is stored as "" because DBNull.ToString() returns an empty
                         // string.
                         if (TrCevir == true)
-                            if (Ozellikler.IndexOf(i) >= 0)
+                            if (MetinKolonlari.IndexOf(i) >= 0)
                                 Row[i] = DbNetsisEngToTr(Row[i].ToString());
                     }
                 }
@@ -446,7 +446,7 @@ namespace Telvenor.CeOrtak
             DataTable dt;
             DataColumn Column;
             DataRow Row;
-            ArrayList Ozellikler = new ArrayList();
+            ArrayList MetinKolonlari = new ArrayList();
             dt = new DataTable();
             for (int i = 0; i < SchameTable.Rows.Count; i++)
             {
@@ -457,7 +457,7 @@ namespace Telvenor.CeOrtak
                     if (dt.Columns.Contains(Column.ColumnName)) Column.ColumnName += i;
                     Column.DataType = (Type)SchameTable.Rows[i]["DataType"];
                     if (Column.DataType.ToString() == "System.String")
-                        Ozellikler.Add(i);
+                        MetinKolonlari.Add(i);
                     // Constraints are copied from the schema. A repeated value in a unique column
                     // makes Rows.Add throw ConstraintException, and a DBNull in a column that
                     // disallows it makes loading fail.
@@ -475,7 +475,7 @@ namespace Telvenor.CeOrtak
                 {
                     Row[i] = Value.GetValue(i);
                     if (TrCevir == true)
-                        if (Ozellikler.IndexOf(i) >= 0)
+                        if (MetinKolonlari.IndexOf(i) >= 0)
                             Row[i] = DbNetsisEngToTr(Row[i].ToString());
                 }
                 dt.Rows.Add(Row);

@@ -73,12 +73,12 @@ namespace TelroBex
 			try
 			{
 				DataTable veriKaynagi = new DataTable();
-				DataColumn FirmaKodu = new DataColumn("SubeKodu");
-				FirmaKodu.DataType = System.Type.GetType("System.String");
-				veriKaynagi.Columns.Add(FirmaKodu);
-				FirmaKodu = new DataColumn("SubeAdi");
-				FirmaKodu.DataType = System.Type.GetType("System.String");
-				veriKaynagi.Columns.Add(FirmaKodu);
+				DataColumn Kolon = new DataColumn("SubeKodu");
+				Kolon.DataType = System.Type.GetType("System.String");
+				veriKaynagi.Columns.Add(Kolon);
+				Kolon = new DataColumn("SubeAdi");
+				Kolon.DataType = System.Type.GetType("System.String");
+				veriKaynagi.Columns.Add(Kolon);
 				if (NetsisSubeList != null)
 				{
 					for (int i = 0; i <= NetsisSubeList.Length - 1; i++)
@@ -106,9 +106,9 @@ namespace TelroBex
 			try
 			{
 				DataTable veriKaynagi = new DataTable();
-				DataColumn FirmaKodu = new DataColumn("SubeAdi");
-				FirmaKodu.DataType = System.Type.GetType("System.String");
-				veriKaynagi.Columns.Add(FirmaKodu);
+				DataColumn Kolon = new DataColumn("SubeAdi");
+				Kolon.DataType = System.Type.GetType("System.String");
+				veriKaynagi.Columns.Add(Kolon);
 				if (NetsisSubeList != null)
 				{
 					for (int i = 0; i <= NetsisSubeList.Length - 1; i++)

@@ -347,7 +347,7 @@ namespace Telvenor.CeClass.RehberClasses
             DataTable RehSatirlar = new DataTable();
             RehSatirlar.TableName = "SatirList";
 
-            DataColumn SatirColumn = new DataColumn();
+            DataColumn SatirColumn;
 
             SatirColumn = new DataColumn();
             SatirColumn.DataType = Type.GetType("System.String");
